@@ -1,0 +1,18 @@
+namespace MbnApi
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    [Guid("DCBBBAB6-201B-4BBB-AAEE-338E368AF6FA")]
+    [ComImport]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IMbnInterfaceManager
+    {
+        /// <summary>
+        /// Elements of the returned array are IUnknown pointers to cast to IMbnInterface.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_UNKNOWN, SafeArrayUserDefinedSubType = typeof(IMbnInterface))]
+        Array GetInterfaces();
+    }
+}

@@ -1,0 +1,16 @@
+namespace MbnApi
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    [TypeIdentifier("dcbbbab6-0001-4bbb-aaee-338e368af6fa", "MbnApi.MBN_CONNECTION_MODE")]
+    [Guid("F601E1EB-BDCD-11DC-A8A8-001321F1405F")]
+    public enum MBN_CONNECTION_MODE
+    {
+        /// <summary>
+        /// Values are passed to the native API as is and must not be renumbered.
+        /// </summary>
+        MBN_CONNECTION_MODE_PROFILE = 0,
+        MBN_CONNECTION_MODE_TMP_PROFILE = 1
+    }
+}
