@@ -82,6 +82,10 @@ namespace DeviceControlSystem
                 catch (Win32Exception) // process.MainModule, is a win32-native only method.
                 {
                 }
+                // elsewhere: the executable was deleted, or the process exited during the loop.
+                catch (Exception e) when (e is FileNotFoundException || e is InvalidOperationException || e is UnauthorizedAccessException)
+                {
+                }
             }
         }
     }

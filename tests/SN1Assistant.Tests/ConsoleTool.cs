@@ -1,0 +1,28 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace SN1Assistant.Tests
+{
+    /// <summary>
+    /// Runs one of the console helpers that the build copies beside the tests, as 002 runs them.
+    /// </summary>
+    internal static class ConsoleTool
+    {
+        internal static (int ExitCode, string Output) Run(string name, params string[] args)
+        {
+            var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, name + ".dll"));
+            foreach (string arg in args)
+            {
+                info.ArgumentList.Add(arg);
+            }
+            using (Process process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return (process.ExitCode, output);
+            }
+        }
+    }
+}
