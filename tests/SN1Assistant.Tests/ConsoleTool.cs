@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
@@ -11,7 +12,22 @@ namespace SN1Assistant.Tests
     {
         internal static (int ExitCode, string Output) Run(string name, params string[] args)
         {
+            return Run(name, null, args);
+        }
+
+        /// <summary>
+        /// Runs the helper with extra environment variables (null for none).
+        /// </summary>
+        internal static (int ExitCode, string Output) Run(string name, IDictionary<string, string> environment, params string[] args)
+        {
             var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            if (environment != null)
+            {
+                foreach (KeyValuePair<string, string> variable in environment)
+                {
+                    info.Environment[variable.Key] = variable.Value;
+                }
+            }
             info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, name + ".dll"));
             foreach (string arg in args)
             {

@@ -37,7 +37,7 @@ namespace DeviceControlMbn
                 {
                     argsList.RemoveAt(0);
                     // Debug output goes to the console only after this listener is added.
-                    Debug.Listeners.Add(new TextWriterTraceListener(Console.Out));
+                    Trace.Listeners.Add(new TextWriterTraceListener(Console.Out));
                 }
             }
 

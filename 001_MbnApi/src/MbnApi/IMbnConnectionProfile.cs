@@ -7,7 +7,6 @@ namespace MbnApi
     /// </summary>
     [Guid("DCBBBAB6-2010-4BBB-AAEE-338E368AF6FA")]
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IMbnConnectionProfile
     {

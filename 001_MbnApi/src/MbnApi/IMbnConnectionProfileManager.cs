@@ -8,7 +8,6 @@ namespace MbnApi
     /// </summary>
     [Guid("DCBBBAB6-200F-4BBB-AAEE-338E368AF6FA")]
     [ComImport]
-	[TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IMbnConnectionProfileManager
     {

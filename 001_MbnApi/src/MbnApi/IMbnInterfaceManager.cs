@@ -5,10 +5,14 @@ namespace MbnApi
 
     [Guid("DCBBBAB6-201B-4BBB-AAEE-338E368AF6FA")]
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IMbnInterfaceManager
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IMbnInterface GetInterface(
+            [In, MarshalAs(UnmanagedType.LPWStr)]
+            string interfaceID);
+
         /// <summary>
         /// Elements of the returned array are IUnknown pointers to cast to IMbnInterface.
         /// </summary>

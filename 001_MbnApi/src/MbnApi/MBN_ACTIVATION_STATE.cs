@@ -7,7 +7,6 @@ namespace MbnApi
     /// Numeric values must match the native enumeration, because they cross the COM boundary
     /// unchanged.
     /// </summary>
-    [TypeIdentifier("dcbbbab6-0001-4bbb-aaee-338e368af6fa", "MbnApi.MBN_ACTIVATION_STATE")]
     [Guid("EFB7C00D-BDCD-11DC-A8A8-001321F1405F")]
     public enum MBN_ACTIVATION_STATE
     {

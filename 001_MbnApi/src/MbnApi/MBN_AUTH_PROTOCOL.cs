@@ -3,7 +3,6 @@ namespace MbnApi
     using System;
     using System.Runtime.InteropServices;
 
-    [TypeIdentifier("dcbbbab6-0001-4bbb-aaee-338e368af6fa", "MbnApi.MBN_AUTH_PROTOCOL")]
     [Guid("E24B42EF-BDCD-11DC-A8A8-001321F1405F")]
     public enum MBN_AUTH_PROTOCOL
     {

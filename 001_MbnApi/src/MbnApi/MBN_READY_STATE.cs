@@ -3,7 +3,6 @@ namespace MbnApi
     using System;
     using System.Runtime.InteropServices;
 
-    [TypeIdentifier("dcbbbab6-0001-4bbb-aaee-338e368af6fa", "MbnApi.MBN_READY_STATE")]
     [Guid("DCBBBAB6-6003-4BBB-AAEE-338E368AF6FA")]
     public enum MBN_READY_STATE
     {

@@ -1,0 +1,9 @@
+namespace MbnConnection
+{
+    /// <summary>
+    /// ConnectionState.
+    /// </summary>
+    internal class ConnectionStateDisconnected : ConnectionState
+    {
+    }
+}
