@@ -411,7 +411,7 @@ namespace VmControls
 				if(_infoSettingVisible != value)
 				{
 					_infoSettingVisible = value;
-					OnPropertyChanged("InfoSettingVisibility");
+					OnPropertyChanged("InfoSettingVisible");
 				}
 			}
 		}

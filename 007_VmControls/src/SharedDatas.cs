@@ -643,7 +643,7 @@ namespace VmControls
 		/// XmlSerializer, so the icon never travels with a copied scene.
 		/// </summary>
 		[NonSerialized]
-		private System.Windows.Media.Imaging.BitmapSource _IconImage = null;
+		private System.Windows.Media.Imaging.BitmapSource _IconImage;
 
 		public int StartupAplId
 		{

@@ -39,7 +39,7 @@ namespace DeviceControls
                 }
             }
         }
-        private static VmControls.AppMode _currentMode = AppMode.WhiteSlide;
+        private static VmControls.AppMode _currentMode = AppMode.Meeting;
         private static Mutex _statusMutex = new Mutex();
 
         private static readonly string UriMeeting = "meeting_params";
@@ -114,11 +114,11 @@ namespace DeviceControls
                 if (string.Empty.Equals(ipAddr) == false)
                 {
                     // Android側のIPアドレスが特定できた場合
-                    if (_currentMode == AppMode.WhiteSlide)
+                    if (_currentMode == AppMode.Meeting)
                     {
                         GetInfoMeeting(ipAddr);
                     }
-                    else if (_currentMode == AppMode.PhotoImport)
+                    else if (_currentMode == AppMode.Photo)
                     {
                         GetInfoPhotoImport(ipAddr);
                     }
@@ -285,7 +285,7 @@ namespace DeviceControls
 
                 // In meeting mode the address and port come from the downloaded lines. Photo
                 // import instead passes the phone's own address in a different argument.
-                SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs(ipAddress, port, false, connectDisplay, true, "", LinkMode.Android));
+                SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs(ipAddress, port, false, connectDisplay, true, "", LinkMode.QRCode));
             }
 
 
@@ -298,7 +298,7 @@ namespace DeviceControls
         /// <param name="ipAddr"></param>
         private static void GetInfoPhotoImport(string ipAddr)
         {
-            SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs("", "", false, false, false, ipAddr, LinkMode.Android));
+            SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs("", "", false, false, false, ipAddr, LinkMode.QRCode));
         }
 
 

@@ -131,9 +131,9 @@ namespace DeviceControls
 			}
 
 			string url = UPDATE_RSS_SN1;
-			// The UpdaterSiteUrl setting can override the feed address; UPDATE_RSS_SN1 is passed
-			// as the default.
-			Sn1Settings.Parameters.GetValue("UpdaterSiteUrl", "", out url, UPDATE_RSS_SN1);
+			// The UpdaterSiteUrl value under the Updater key can override the feed address;
+			// UPDATE_RSS_SN1 is passed as the default.
+			Sn1Settings.Parameters.GetValue("Updater", "UpdaterSiteUrl", out url, UPDATE_RSS_SN1);
 
 			// An empty address turns the update check off.
 			if(string.IsNullOrEmpty(url))

@@ -22,7 +22,7 @@ namespace DeviceControls
     {
       // Doing is published before the radio call, so the panel can show a busy state while the
       // write runs. The final On or Off status is set only after the manager property returns.
-      QuickSettingViewModel.Instance.WiFiStatus = SetLongTimeStatus.Doing;
+      QuickSettingViewModel.Instance.WiFiStatus = SetLongTimeStatus.BeginProcess;
       // Any value other than On, including Doing, falls through to the else branch and leaves the
       // status Off.
       if (setLongTimeStatus == SetLongTimeStatus.On)
@@ -46,7 +46,7 @@ namespace DeviceControls
     {
       // Same sequence as Wi-Fi: publish Doing, write the radio state, then publish the final
       // status.
-      QuickSettingViewModel.Instance.LteStatus = SetLongTimeStatus.Doing;
+      QuickSettingViewModel.Instance.LteStatus = SetLongTimeStatus.BeginProcess;
       // Any status other than On takes the else branch.
       if (setLongTimeStatus == SetLongTimeStatus.On)
       {
@@ -68,7 +68,7 @@ namespace DeviceControls
     public static void SetBluetooth(SetLongTimeStatus setLongTimeStatus)
     {
       // Same Doing, write, final-status sequence as the other radios.
-      QuickSettingViewModel.Instance.BluetoothStatus = SetLongTimeStatus.Doing;
+      QuickSettingViewModel.Instance.BluetoothStatus = SetLongTimeStatus.BeginProcess;
       if (setLongTimeStatus == SetLongTimeStatus.On)
       {
         RadioManager.Instance.BtState = (int)FlagState.Off;
@@ -89,7 +89,7 @@ namespace DeviceControls
     public static void SetGps(SetLongTimeStatus setLongTimeStatus)
     {
       // Same Doing, write, final-status sequence as the other radios.
-      QuickSettingViewModel.Instance.GpsStatus = SetLongTimeStatus.Doing;
+      QuickSettingViewModel.Instance.GpsStatus = SetLongTimeStatus.BeginProcess;
       if (setLongTimeStatus == SetLongTimeStatus.On)
       {
         RadioManager.Instance.GpsState = (int)FlagState.Off;
@@ -110,7 +110,7 @@ namespace DeviceControls
     public static void SetNfc(SetLongTimeStatus setLongTimeStatus)
     {
       // Same Doing, write, final-status sequence as the other radios.
-      QuickSettingViewModel.Instance.NfcStatus = SetLongTimeStatus.Doing;
+      QuickSettingViewModel.Instance.NfcStatus = SetLongTimeStatus.BeginProcess;
       if (setLongTimeStatus == SetLongTimeStatus.On)
       {
         RadioManager.Instance.NfcState = (int)FlagState.Off;

@@ -204,7 +204,7 @@ namespace DeviceControls
             System.Windows.Int32Rect.Empty,
             System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
 
-        fileDatas.Add(new FileData { fileName = subDirectoryInfo.Name, filePath = subDirectoryInfo.FullName, fileType = FileType.Folder, iconImage = imageSource });
+        fileDatas.Add(new FileData { fileName = subDirectoryInfo.Name, filePath = subDirectoryInfo.FullName, fileType = FileType.Directory, iconImage = imageSource });
       }
 
       //ファイルをリストに追加

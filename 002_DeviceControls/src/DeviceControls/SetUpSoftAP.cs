@@ -124,6 +124,7 @@ namespace DeviceControls
             {
                 mWlanManager = new VirtualRouter.Wlan.WlanManager();
             }
+            mVirtualRouterHost = new VirtualRouterHost.VirtualRouterHost();
 
             mRecord.Id = "";
             mRecord.Key = "";

@@ -237,8 +237,8 @@ namespace DeviceControls
             }
 
             // No IP address is known on an NFC link, so an empty string is sent and the mode is
-            // ioLink.
-            SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs(record.Id, record.Key, IsOneTime, record.Master, record.Meeting, "", VmControls.LinkMode.ioLink));
+            // NFC.
+            SmartphoneDirect.OnRaiseApInfoEvent(new ApInfoEventArgs(record.Id, record.Key, IsOneTime, record.Master, record.Meeting, "", VmControls.LinkMode.NFC));
 
             return true;
         }
@@ -413,7 +413,7 @@ namespace DeviceControls
 
             // An NFC link carries only the phone's MAC address, other modes only an IP address;
             // the unused one is cleared so the import side sees one identifier.
-            if (linkMode == VmControls.LinkMode.ioLink)
+            if (linkMode == VmControls.LinkMode.NFC)
             {
                 PhotoImportManager.setIpAddressString(null);
                 PhotoImportManager.setMacAddressString(mMacAddressStr);
@@ -588,10 +588,10 @@ namespace DeviceControls
                                 mSoftApHost = null;
                             }
                             //Wifi再起動
-                            QuickSetting.SetWiFi(VmControls.SetLongTimeStatus.off);
+                            QuickSetting.SetWiFi(VmControls.SetLongTimeStatus.Off);
                             SetUpSoftAP.RestartWlanAutoConfig();
                             //Wifi起動
-                            QuickSetting.SetWiFi(VmControls.SetLongTimeStatus.on);
+                            QuickSetting.SetWiFi(VmControls.SetLongTimeStatus.On);
                             SetUpSoftAP.InitWlanManager();
                             System.Threading.Thread.Sleep(3000);
                         }

@@ -1,5 +1,4 @@
 using DeviceControls;
-using DorvaTor.TORActivator;
 using Sn1Settings.Common;
 using System;
 using System.Collections.Generic;
@@ -10,9 +9,17 @@ using System.Threading.Tasks;
 
 namespace Sn1Settings
 {
-    public class NetworkManager : BindableBase
+    public class NetworkManager : VmControls.VmBase
     {
         private static readonly string COMMAND_NAME_MBN = "DeviceControlMbn";
+
+        /// <summary>
+        /// Return values of the uint methods (GetPrinters and the other printer calls).
+        /// </summary>
+        public static class Status
+        {
+            public const uint Success = 0;
+        }
 
         public enum NetworkType : int
         {

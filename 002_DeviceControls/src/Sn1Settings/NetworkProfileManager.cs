@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace Sn1Settings
 {
-    internal class NetworkProfileManager
+    public class NetworkProfileManager
     {
         public static NetworkProfileManager Instance { get { return _instance; } }
 
@@ -149,6 +149,27 @@ namespace Sn1Settings
             {
                 _sem.Release();
             }
+        }
+
+        /// <summary>
+        /// Applies the profile on a worker thread once no other apply holds the semaphore. The
+        /// caller does not wait for it.
+        /// </summary>
+        public Task<bool> ApplyProfileLater(VmControls.NetworkProfileData profile)
+        {
+            return Task.Run(async () =>
+            {
+                if (!_isValid) return false;
+                await _sem.WaitAsync();
+                try
+                {
+                    return await ApplyProfile(profile);
+                }
+                finally
+                {
+                    _sem.Release();
+                }
+            });
         }
 
         /// <summary>

@@ -150,6 +150,11 @@ namespace Sn1Settings
       catch { }
     }
 
+    public static void LoadObject<T>(string keyName, string valName, out T value)
+    {
+      LoadObject(keyName, valName, out value, default(T));
+    }
+
     public static void LoadObject<T>(string keyName, string valName, out T value, T defaultValue)
     {
 

@@ -163,7 +163,7 @@ namespace Sn1Settings
 		/// <summary>
 		/// Recomputes SceneRecommendedFlg for every scene from the current device state. The
 		/// criteria are checked in a fixed order, and the first one that matches marks the scene
-		/// RECOMMENDED and moves to the next scene. Any single matching criterion is enough; they
+		/// RECOMMEND and moves to the next scene. Any single matching criterion is enough; they
 		/// are not combined with AND. Process, network, cradle and charger state are read once,
 		/// before the loop, so all scenes are judged against the same snapshot.
 		/// </summary>
@@ -177,19 +177,19 @@ namespace Sn1Settings
 
 			// すべて非推奨に戻す
 			foreach (var scene in _scenes) {
-				scene.SceneRecommendedFlg = SceneRecommendedType.NG;
+				scene.SceneRecommendedFlg = SceneRecommendedType.NONE;
 
-				// Favourite (1) and own (2) scenes keep that flag and skip every condition. Only
+				// Favourite (1) and hidden (2) scenes keep that flag and skip every condition. Only
 				// type 0, or any unlisted value, goes on to be evaluated.
 				switch (scene.FavoriteType) {
 				case 0:
-					scene.SceneRecommendedFlg = SceneRecommendedType.NG;
+					scene.SceneRecommendedFlg = SceneRecommendedType.NONE;
 					break;
 				case 1:
 					scene.SceneRecommendedFlg = SceneRecommendedType.FAVORITE;
 					continue;
 				case 2:
-					scene.SceneRecommendedFlg = SceneRecommendedType.OWN;
+					scene.SceneRecommendedFlg = SceneRecommendedType.HIDDEN;
 					continue;
 				}
 
@@ -199,7 +199,7 @@ namespace Sn1Settings
 					var matchRegexStart = Regex.Match(scene.SceneStartTime, @"(\d\d?):(\d\d?)");
 					var matchRegexEnd = Regex.Match(scene.SceneEndTime, @"(\d\d?):(\d\d?)");
 					if (matchRegexStart.Success && matchRegexEnd.Success) {
-						// A parse failure leaves the scene NG for the time criterion and continues
+						// A parse failure leaves the scene NONE for the time criterion and continues
 						// with the other criteria.
 						try {
 							// 時間の分解はここなら１回だけ
@@ -214,13 +214,13 @@ namespace Sn1Settings
 							if (CompareTime(startHh, startMm, endHh, endMm) < 0) {
 								if (CompareTime(startHh, startMm, now.Hour, now.Minute) <= 0 &&
 									CompareTime(now.Hour, now.Minute, endHh, endMm) <= 0) {
-									scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+									scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 									continue;
 								}
 							} else {
 								if (CompareTime(startHh, startMm, now.Hour, now.Minute) <= 0 ||
 									CompareTime(now.Hour, now.Minute, endHh, endMm) <= 0) {
-									scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+									scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 									continue;
 								}
 							}
@@ -234,19 +234,19 @@ namespace Sn1Settings
 				switch (scene.ChargeAmountType) {
 				case 1: //50%以下
 					if (PowerManager.Instance.BatteryLifePercent <= 50) {
-						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 						continue;
 					}
 					break;
 				case 2: //30%以下
 					if (PowerManager.Instance.BatteryLifePercent <= 30) {
-						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 						continue;
 					}
 					break;
 				case 3:  //10%以下
 					if (PowerManager.Instance.BatteryLifePercent <= 10) {
-						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+						scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 						continue;
 					}
 					break;
@@ -258,18 +258,18 @@ namespace Sn1Settings
 						// Running processes are matched to the scene's apps by AplName, ignoring
 						// case. One match is enough.
 						if (processList.Exists(x => StringComparer.CurrentCultureIgnoreCase.Equals(x.AplName, apl.AplName))) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 							break;
 						}
 					}
-					if (scene.SceneRecommendedFlg == SceneRecommendedType.RECOMMENDED) {
+					if (scene.SceneRecommendedFlg == SceneRecommendedType.RECOMMEND) {
 						continue;
 					}
 				}
 
 				// ネットワーク接プロファイル確認
 				if (scene.NetworkConditionSetFlg && 0 <= networkProfiles.IndexOf(scene.NetworkSettingProfileName)) {
-					scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+					scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 					continue;
 				}
 
@@ -277,12 +277,12 @@ namespace Sn1Settings
 				if (scene.CradleExtensionSetFlg) {
 					if (hasCradle) {
 						if (scene.CradleExtensionFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 							continue;
 						}
 					} else {
 						if (!scene.CradleExtensionFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 							continue;
 						}
 					}
@@ -292,12 +292,12 @@ namespace Sn1Settings
 				if (scene.CradleChargeSetFlg) {
 					if (hasCharger) {
 						if (scene.CradleChargeFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 							continue;
 						}
 					} else {
 						if (!scene.CradleChargeFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 							continue;
 						}
 					}
@@ -307,11 +307,11 @@ namespace Sn1Settings
 				if (scene.SecondScreenSetFlg) {
 					if (DisplayManager.Instance.ScreenCount > 1) {
 						if (scene.SecondScreenFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 						}
 					} else {
 						if (!scene.SecondScreenFlg) {
-							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMENDED;
+							scene.SceneRecommendedFlg = SceneRecommendedType.RECOMMEND;
 						}
 					}
 				}
@@ -339,10 +339,25 @@ namespace Sn1Settings
 		/// Applies the scene with the given id. Returns false if the manager is terminated or the
 		/// id is unknown, and true once every step has been attempted. Device settings are set in a
 		/// fixed order: network, sound, brightness, timeout, rotation, quality, then startup apps.
-		/// A setting type with no case here, such as NO_CHANGE or DISABLE, leaves that device
+		/// A setting type with no case here, such as Keep, leaves that device
 		/// setting as it is.
 		/// </summary>
-		public async Task<bool> ApplyScene(int sceneId)
+		public Task<bool> ApplyScene(int sceneId)
+		{
+			return ApplyScene(sceneId, null, null);
+		}
+
+		/// <summary>
+		/// Applies the given scene object on a worker thread, once no other apply, add or delete
+		/// holds the semaphore. A non-null profile is applied instead of the scene's own network
+		/// setting. The caller does not wait for it.
+		/// </summary>
+		public Task<bool> ApplySceneLater(SceneData scene, NetworkProfileData profile)
+		{
+			return Task.Run(() => ApplyScene(scene.SceneId, scene, profile));
+		}
+
+		private async Task<bool> ApplyScene(int sceneId, SceneData sceneData, NetworkProfileData profile)
 		{
 			if (!_isValid)
 			{
@@ -357,7 +372,7 @@ namespace Sn1Settings
 			{
 				logger.Debug(DateTime.Now.ToString("HH:mm:ss.fff") + " ApplyScene started");
 
-				var scene = _scenes.Find(s => s.SceneId == sceneId);
+				var scene = sceneData ?? _scenes.Find(s => s.SceneId == sceneId);
 				if (scene == null)
 				{
 					return false;
@@ -365,16 +380,16 @@ namespace Sn1Settings
 
 				// With no explicit profile, the scene's own NetworkProfileId or NetworkSettingType
 				// decides the radios.
-				await ApplySceneToNetworkInterfaces(scene, null);
+				await ApplySceneToNetworkInterfaces(scene, profile);
 				logger.Debug(DateTime.Now.ToString("HH:mm:ss.fff") + " ApplyScene - audio");
 
 				switch (scene.MuteSettingType)
 				{
-				case QuickMenuSettingType.ON:
+				case QuickMenuSettingType.On:
 					//ミュート
 					AudioManager.Instance.MuteState = 1;
 					break;
-				case QuickMenuSettingType.OFF:
+				case QuickMenuSettingType.Off:
 					//ミュート解除
 					AudioManager.Instance.MuteState = 0;
 					break;
@@ -385,19 +400,19 @@ namespace Sn1Settings
 
 				switch (scene.BrightnessSettingType)
 				{
-				case BrightnessType.NORMAL:
+				case BrightnessType.BrightnessMax:
 					PowerManager.Instance.Brightness = 1;
 					break;
-				case BrightnessType.LIGHT:
+				case BrightnessType.Brightness4:
 					PowerManager.Instance.Brightness = 2;
 					break;
-				case BrightnessType.DIM:
+				case BrightnessType.Brightness3:
 					PowerManager.Instance.Brightness = 3;
 					break;
-				case BrightnessType.ECONOMY:
+				case BrightnessType.Brightness2:
 					PowerManager.Instance.Brightness = 4;
 					break;
-				case BrightnessType.BRIGHT:
+				case BrightnessType.BrightnessMin:
 					PowerManager.Instance.Brightness = 5;
 					break;
 				default:
@@ -405,33 +420,33 @@ namespace Sn1Settings
 					break;
 				}
 
-				// When brightness is OFF (no change), the adaptive brightness setting is left
+				// When brightness is Keep (no change), the adaptive brightness setting is left
 				// alone as well.
-				if (scene.BrightnessSettingType != BrightnessType.OFF)
+				if (scene.BrightnessSettingType != BrightnessType.Keep)
 				{
 					PowerManager.Instance.AdaptiveBrightness = scene.BrightnessSettiingAuto;
 				}
 
 				switch (scene.BacklightSettingType)
 				{
-				//10秒
-				case BacklightType.TEN_SEC:
+				//1分
+				case BacklightType.Time1m:
 					PowerManager.Instance.VideoIdle = 1;
 					break;
-				//30秒
-				case BacklightType.THIRTY_SEC:
+				//5分
+				case BacklightType.Time5m:
 					PowerManager.Instance.VideoIdle = 2;
 					break;
-				//1分
-				case BacklightType.ONE_MIN:
+				//15分
+				case BacklightType.Time15m:
 					PowerManager.Instance.VideoIdle = 3;
 					break;
-				//3分
-				case BacklightType.THREE_MIN:
+				//1時間
+				case BacklightType.Time1h:
 					PowerManager.Instance.VideoIdle = 4;
 					break;
-				//5分
-				case BacklightType.FIVE_MIN:
+				//点灯しっぱなし
+				case BacklightType.FullTime:
 					PowerManager.Instance.VideoIdle = 5;
 					break;
 				default:
@@ -442,12 +457,12 @@ namespace Sn1Settings
 				switch (scene.ScreenRotateSettingType)
 				{
 				//ON
-				case QuickMenuSettingType.ON:
+				case QuickMenuSettingType.On:
 					//有効
 					DisplayManager.Instance.RotationState = 1;
 					break;
 				//OFF
-				case QuickMenuSettingType.OFF:
+				case QuickMenuSettingType.Off:
 					//無効
 					DisplayManager.Instance.RotationState = 0;
 					break;
@@ -458,20 +473,20 @@ namespace Sn1Settings
 
 				switch (scene.ScreenQualitySettingType)
 				{
-				//綺麗
-				case ScreenQuality.BEAUTY:
+				//鮮やか
+				case ScreenQuality.Vivid:
 					DisplayManager.Instance.DisplayAdjustment = 3;
 					break;
-				//標準
-				case ScreenQuality.STANDARD:
+				//ダイナミック
+				case ScreenQuality.Dynamic:
 					DisplayManager.Instance.DisplayAdjustment = 1;
 					break;
-				//バランス
-				case ScreenQuality.BALANCE:
+				//Relax
+				case ScreenQuality.Relax:
 					DisplayManager.Instance.DisplayAdjustment = 2;
 					break;
-				//省エネ
-				case ScreenQuality.ECONEMY:
+				//標準
+				case ScreenQuality.Normal:
 					DisplayManager.Instance.DisplayAdjustment = 4;
 					break;
 				default:
@@ -532,11 +547,11 @@ namespace Sn1Settings
 			else
 			{
 				logger.Debug(DateTime.Now.ToString("HH:mm:ss.fff") + " ApplyScene - network type");
-				if (scene.NetworkSettingType == NetworkType.NO_CHANGE_RADIO)
+				if (scene.NetworkSettingType == NetworkType.Keep)
 				{
 					//変更なし
 				}
-				else if (scene.NetworkSettingType == NetworkType.RADIO_OFF) //電波OFF
+				else if (scene.NetworkSettingType == NetworkType.Off) //電波OFF
 				{
 					// Radio changes run on a worker thread so the awaiting caller is not blocked
 					// by the device calls.
@@ -546,7 +561,7 @@ namespace Sn1Settings
 						RadioManager.Instance.WlanState = 1;
 					});
 				}
-				else if (scene.NetworkSettingType == NetworkType.WIFI_ONLY) //WiFiのみON
+				else if (scene.NetworkSettingType == NetworkType.WiFiOnLteOff) //WiFiのみON
 				{
 					await Task.Run(() =>
 					{
@@ -554,7 +569,7 @@ namespace Sn1Settings
 						RadioManager.Instance.WlanState = 0;
 					});
 				}
-				else if (scene.NetworkSettingType == NetworkType.WWAN_ONLY) //WWANのみON
+				else if (scene.NetworkSettingType == NetworkType.LteOnWifiOff) //WWANのみON
 				{
 					await Task.Run(() =>
 					{
@@ -577,11 +592,11 @@ namespace Sn1Settings
 			switch (scene.BluetoothSettingType)
 			{
 			//OFF
-			case QuickMenuSettingType.OFF:
+			case QuickMenuSettingType.Off:
 				RadioManager.Instance.BtState = 1;
 				break;
 			//ON
-			case QuickMenuSettingType.ON:
+			case QuickMenuSettingType.On:
 				RadioManager.Instance.BtState = 0;
 				break;
 			default:
@@ -592,11 +607,11 @@ namespace Sn1Settings
 			switch (scene.GpsSettingType)
 			{
 			//OFF
-			case QuickMenuSettingType.OFF:
+			case QuickMenuSettingType.Off:
 				RadioManager.Instance.GpsState = 1;
 				break;
 			//ON
-			case QuickMenuSettingType.ON:
+			case QuickMenuSettingType.On:
 				RadioManager.Instance.GpsState = 0;
 				break;
 			default:
@@ -607,11 +622,11 @@ namespace Sn1Settings
 			switch (scene.NfcSettingType)
 			{
 			//OFF
-			case QuickMenuSettingType.OFF:
+			case QuickMenuSettingType.Off:
 				RadioManager.Instance.NfcState = 1;
 				break;
 			//ON
-			case QuickMenuSettingType.ON:
+			case QuickMenuSettingType.On:
 				RadioManager.Instance.NfcState = 0;
 				break;
 			default:
@@ -717,7 +732,7 @@ namespace Sn1Settings
 
 		/// <summary>
 		/// Unlinks every scene that used the deleted profile and saves each one. With
-		/// NetworkProfileId 0 and NO_CHANGE_RADIO, applying such a scene later leaves WWAN and WLAN
+		/// NetworkProfileId 0 and Keep, applying such a scene later leaves WWAN and WLAN
 		/// as they are. Always returns true, even when no scene matched.
 		/// </summary>
 		public bool DeleteNetworkProfile(int profileId)
@@ -729,7 +744,7 @@ namespace Sn1Settings
 				foreach (var item in lst)
 				{
 					item.NetworkProfileId = 0;
-					item.NetworkSettingType = NetworkType.NO_CHANGE_RADIO;
+					item.NetworkSettingType = NetworkType.Keep;
 					Parameters.SaveObject(SceneDataSubKeyName, item.SceneId.ToString(), item);
 				}
 			}
@@ -767,18 +782,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.FIVE_MIN,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.FullTime,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -805,18 +820,18 @@ namespace Sn1Settings
 						new StartupApl { StartupAplId = 0, AplProcessName = "OUTLOOK", AplName = "Microsoft Outlook", AplPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonPrograms) + "\\" + "Microsoft Office 2013\\Outlook 2013.lnk" },
 					},
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.FIVE_MIN,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.FullTime,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -842,18 +857,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.RADIO_OFF,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.ON,
-					NfcSettingType = QuickMenuSettingType.OFF,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.Off,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.On,
+					NfcSettingType = QuickMenuSettingType.Off,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.STANDARD,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Dynamic,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -878,18 +893,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.RADIO_OFF,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.ON,
-					NfcSettingType = QuickMenuSettingType.OFF,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.Off,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.On,
+					NfcSettingType = QuickMenuSettingType.Off,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.STANDARD,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Dynamic,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -915,18 +930,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.LIGHT,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.Brightness4,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.THIRTY_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.Time5m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -951,18 +966,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.LIGHT,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.Brightness4,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.THIRTY_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.Time5m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -988,18 +1003,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.ON,
-					BrightnessSettingType = BrightnessType.LIGHT,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.On,
+					BrightnessSettingType = BrightnessType.Brightness4,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -1024,18 +1039,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.ON,
-					BrightnessSettingType = BrightnessType.LIGHT,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.On,
+					BrightnessSettingType = BrightnessType.Brightness4,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.BALANCE,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Relax,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -1063,18 +1078,18 @@ namespace Sn1Settings
 						new StartupApl { StartupAplId = 0, AplProcessName = "iexplore", AplName="Internet Explorer", AplPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\Internet Explorer\\iexplore.exe" }
 					},
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.DISABLE,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Keep,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.FIVE_MIN,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.STANDARD,
+					BacklightSettingType = BacklightType.FullTime,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Dynamic,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 				AddScene(new SceneData
 				{
@@ -1100,18 +1115,18 @@ namespace Sn1Settings
 						new StartupApl { StartupAplId = 0, AplProcessName = "SHPenMobile", AplName="Penmobile", AplPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\SHARP\\Pen Software Mobile\\SHPenMobile.exe" }
 					},
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.NO_CHANGE_RADIO,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.DISABLE,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.OFF,
+					NetworkSettingType = NetworkType.Keep,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Keep,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.Keep,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.NO_CHANGE,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.ECONEMY,
+					BacklightSettingType = BacklightType.Keep,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Normal,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -1137,18 +1152,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.NO_CHANGE_RADIO,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.Keep,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 0,
-					BacklightSettingType = BacklightType.FIVE_MIN,
-					ScreenRotateSettingType = QuickMenuSettingType.OFF,
-					ScreenQualitySettingType = ScreenQuality.BEAUTY,
+					BacklightSettingType = BacklightType.FullTime,
+					ScreenRotateSettingType = QuickMenuSettingType.Off,
+					ScreenQualitySettingType = ScreenQuality.Vivid,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -1175,18 +1190,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.NO_CHANGE_RADIO,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.NORMAL,
+					NetworkSettingType = NetworkType.Keep,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.BrightnessMax,
 					BrightnessSettiingAuto = 0,
-					BacklightSettingType = BacklightType.FIVE_MIN,
-					ScreenRotateSettingType = QuickMenuSettingType.OFF,
-					ScreenQualitySettingType = ScreenQuality.BEAUTY,
+					BacklightSettingType = BacklightType.FullTime,
+					ScreenRotateSettingType = QuickMenuSettingType.Off,
+					ScreenQualitySettingType = ScreenQuality.Vivid,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -1217,18 +1232,18 @@ namespace Sn1Settings
 						new StartupApl { StartupAplId = 0, AplProcessName = "TouchDisplayLinkLauncher", AplName = "SHARP Touch Display Link Launcher", AplPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\SHARP\\Touch Display Link\\TouchDisplayLinkLauncher.exe" }
 					},
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.OFF,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.Keep,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.THIRTY_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.ECONEMY,
+					BacklightSettingType = BacklightType.Time5m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Normal,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -1258,18 +1273,18 @@ namespace Sn1Settings
 						new StartupApl { StartupAplId = 0, AplProcessName = "TouchDisplayLinkLauncher", AplName = "SHARP Touch Display Link Launcher", AplPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\SHARP\\Touch Display Link\\TouchDisplayLinkLauncher.exe" }
 					},
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WIFI_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.DISABLE,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.DISABLE,
-					MuteSettingType = QuickMenuSettingType.DISABLE,
-					BrightnessSettingType = BrightnessType.OFF,
+					NetworkSettingType = NetworkType.WiFiOnLteOff,
+					BluetoothSettingType = QuickMenuSettingType.Keep,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Keep,
+					MuteSettingType = QuickMenuSettingType.Keep,
+					BrightnessSettingType = BrightnessType.Keep,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.THIRTY_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-					ScreenQualitySettingType = ScreenQuality.ECONEMY,
+					BacklightSettingType = BacklightType.Time5m,
+					ScreenRotateSettingType = QuickMenuSettingType.Keep,
+					ScreenQualitySettingType = ScreenQuality.Normal,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -1295,18 +1310,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.RADIO_OFF,
-					BluetoothSettingType = QuickMenuSettingType.OFF,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.OFF,
-					MuteSettingType = QuickMenuSettingType.ON,
-					BrightnessSettingType = BrightnessType.ECONOMY,
+					NetworkSettingType = NetworkType.Off,
+					BluetoothSettingType = QuickMenuSettingType.Off,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Off,
+					MuteSettingType = QuickMenuSettingType.On,
+					BrightnessSettingType = BrightnessType.Brightness2,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.OFF,
-					ScreenQualitySettingType = ScreenQuality.ECONEMY,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Off,
+					ScreenQualitySettingType = ScreenQuality.Normal,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 			else
@@ -1331,18 +1346,18 @@ namespace Sn1Settings
 					SceneEndTime = "",
 					SceneStartupAplList = null,
 					NetworkProfileId = 0,
-					NetworkSettingType = NetworkType.WWAN_ONLY,
-					BluetoothSettingType = QuickMenuSettingType.OFF,
-					GpsSettingType = QuickMenuSettingType.OFF,
-					NfcSettingType = QuickMenuSettingType.OFF,
-					MuteSettingType = QuickMenuSettingType.ON,
-					BrightnessSettingType = BrightnessType.ECONOMY,
+					NetworkSettingType = NetworkType.LteOnWifiOff,
+					BluetoothSettingType = QuickMenuSettingType.Off,
+					GpsSettingType = QuickMenuSettingType.Off,
+					NfcSettingType = QuickMenuSettingType.Off,
+					MuteSettingType = QuickMenuSettingType.On,
+					BrightnessSettingType = BrightnessType.Brightness2,
 					BrightnessSettiingAuto = 1,
-					BacklightSettingType = BacklightType.TEN_SEC,
-					ScreenRotateSettingType = QuickMenuSettingType.OFF,
-					ScreenQualitySettingType = ScreenQuality.ECONEMY,
+					BacklightSettingType = BacklightType.Time1m,
+					ScreenRotateSettingType = QuickMenuSettingType.Off,
+					ScreenQualitySettingType = ScreenQuality.Normal,
 					RecommendedFlg = false,
-					SceneRecommendedFlg = SceneRecommendedType.NG
+					SceneRecommendedFlg = SceneRecommendedType.NONE
 				});
 			}
 
@@ -1366,18 +1381,18 @@ namespace Sn1Settings
 				SceneEndTime = "",
 				SceneStartupAplList = null,
 				NetworkProfileId = 0,
-				NetworkSettingType = NetworkType.WIFI_ONLY,
-				BluetoothSettingType = QuickMenuSettingType.OFF,
-				GpsSettingType = QuickMenuSettingType.OFF,
-				NfcSettingType = QuickMenuSettingType.OFF,
-				MuteSettingType = QuickMenuSettingType.OFF,
-				BrightnessSettingType = BrightnessType.NORMAL,
+				NetworkSettingType = NetworkType.WiFiOnLteOff,
+				BluetoothSettingType = QuickMenuSettingType.Off,
+				GpsSettingType = QuickMenuSettingType.Off,
+				NfcSettingType = QuickMenuSettingType.Off,
+				MuteSettingType = QuickMenuSettingType.Off,
+				BrightnessSettingType = BrightnessType.BrightnessMax,
 				BrightnessSettiingAuto = 1,
-				BacklightSettingType = BacklightType.TEN_SEC,
-				ScreenRotateSettingType = QuickMenuSettingType.ON,
-				ScreenQualitySettingType = ScreenQuality.ECONEMY,
+				BacklightSettingType = BacklightType.Time1m,
+				ScreenRotateSettingType = QuickMenuSettingType.On,
+				ScreenQualitySettingType = ScreenQuality.Normal,
 				RecommendedFlg = false,
-				SceneRecommendedFlg = SceneRecommendedType.NG
+				SceneRecommendedFlg = SceneRecommendedType.NONE
 			});
 			AddScene(new SceneData
 			{
@@ -1399,18 +1414,18 @@ namespace Sn1Settings
 				SceneEndTime = "",
 				SceneStartupAplList = null,
 				NetworkProfileId = 0,
-				NetworkSettingType = NetworkType.RADIO_OFF,
-				BluetoothSettingType = QuickMenuSettingType.OFF,
-				GpsSettingType = QuickMenuSettingType.DISABLE,
-				NfcSettingType = QuickMenuSettingType.OFF,
-				MuteSettingType = QuickMenuSettingType.ON,
-				BrightnessSettingType = BrightnessType.OFF,
+				NetworkSettingType = NetworkType.Off,
+				BluetoothSettingType = QuickMenuSettingType.Off,
+				GpsSettingType = QuickMenuSettingType.Keep,
+				NfcSettingType = QuickMenuSettingType.Off,
+				MuteSettingType = QuickMenuSettingType.On,
+				BrightnessSettingType = BrightnessType.Keep,
 				BrightnessSettiingAuto = 1,
-				BacklightSettingType = BacklightType.NO_CHANGE,
-				ScreenRotateSettingType = QuickMenuSettingType.DISABLE,
-				ScreenQualitySettingType = ScreenQuality.NO_CHANGE,
+				BacklightSettingType = BacklightType.Keep,
+				ScreenRotateSettingType = QuickMenuSettingType.Keep,
+				ScreenQualitySettingType = ScreenQuality.Keep,
 				RecommendedFlg = false,
-				SceneRecommendedFlg = SceneRecommendedType.NG
+				SceneRecommendedFlg = SceneRecommendedType.NONE
 			});
 		}
 
