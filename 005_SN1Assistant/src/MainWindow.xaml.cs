@@ -948,7 +948,7 @@ namespace SN1Assistant
 
         private void MainWindow_Unloaded(object sender, RoutedEventArgs e)
         {
-            AppBarFunctions.SetAppBar(PageManager.Instance.MainWindow, ABEdge.ABE_NONE);
+            AppBarFunctions.SetAppBar(PageManager.Instance.MainWindow, ABEdge.None);
             ImeAssistSetting.CloseConversionLibrary();
         }
 
@@ -1390,7 +1390,7 @@ namespace SN1Assistant
         /// This signature matches the native callback that PowerRegisterSuspendResumeNotification
         /// expects.
         /// </summary>
-        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
         public delegate uint PDEVICE_NOTIFY_CALLBACK_ROUTINE(IntPtr context, uint type, IntPtr setting);
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace SN1Assistant
         private const int WS_EX_NOACTIVATE = 0x08000000;
         private static readonly double BASE_WIDTH = 640;
 
-        private ShortcutKeyControl shortcutKeyControl = new ShortcutKeyControl();
+        private ShortcutKeyControl shortcutKeyControl;
         private bool isSetLayout = false;
 
         public ShortcutWindow()
@@ -41,7 +41,7 @@ namespace SN1Assistant
             ResizeMode = ResizeMode.NoResize;
             WindowStyle = WindowStyle.None;
 
-            ShortcutKeyControl shortcutKeyControl = new ShortcutKeyControl()
+            shortcutKeyControl = new ShortcutKeyControl()
             {
                 Margin = new Thickness(0, 200, 0, 0)
             };

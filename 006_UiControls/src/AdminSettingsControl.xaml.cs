@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using LanguageResources.Properties;
-using VmControls.Lib.Images;
 
 namespace UiControls
 {

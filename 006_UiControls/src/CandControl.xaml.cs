@@ -12,6 +12,7 @@ using System.Windows.Media.Animation;
 using VmControls;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
+using InputType = DeviceControls.ConversionInputType;
 
 namespace UiControls
 {
@@ -224,7 +225,7 @@ namespace UiControls
                 }
                 else
                 {
-                    if ((ime.im.keyType == KeyType.HANDWRITING) ||
+                    if ((ime.im.keyType == KeyType.TEGAKI) ||
                         (ime.im.IsMultiLine() == false))
                     {
                         initHeight = 87;                        
@@ -347,7 +348,7 @@ namespace UiControls
 
             if (str == null || str.Length == 0)
             {
-                if ((candId != -1) && (ImeAssistViewModel.Instance.ConnectionPrediction == SetStatus.SETON))
+                if ((candId != -1) && (ImeAssistViewModel.Instance.ConnectionPrediction == SetStatus.On))
                 {
                     ime.candControl.CreatePredictiveCandidate(str);
                 }
@@ -357,29 +358,29 @@ namespace UiControls
             InputType inputType = InputType.KANA_FLICK;
 			switch (ime.im.keyType)
 			{
-				case KeyType.HANDWRITING:
+				case KeyType.TEGAKI:
 					inputType = InputType.HWR_KANJI;
 					allow = true;
 					break;
-				case KeyType.FLICK:
-					if (ime.im.charType == CharacterType.KANA)
+				case KeyType.TENKEY:
+					if (ime.im.charType == CharacterType.HIRA)
 					{
 						inputType = InputType.KANA_FLICK;
 						allow = true;
 					}
-					else if (ime.im.charType == CharacterType.KANJI || ime.im.charType == CharacterType.KANJI)
+					else if (ime.im.charType == CharacterType.HAN_EI || ime.im.charType == CharacterType.HAN_EI)
 					{
 						inputType = InputType.KANJI_FLICK;
 						allow = true;
 					}
 					break;
 				case KeyType.QWERTY:
-					if (ime.im.charType == CharacterType.KANA)
+					if (ime.im.charType == CharacterType.HIRA)
 					{
 						inputType = InputType.KANA_QWERTY;
 						allow = true;
 					}
-					else if (ime.im.charType == CharacterType.KANJI || ime.im.charType == CharacterType.KANJI)
+					else if (ime.im.charType == CharacterType.HAN_EI || ime.im.charType == CharacterType.HAN_EI)
 					{
 						inputType = InputType.KANJI_QWERTY;
 						allow = true;
@@ -820,29 +821,29 @@ namespace UiControls
             InputType inputType = InputType.KANA_FLICK;
 			switch (ime.im.keyType)
 			{
-				case KeyType.HANDWRITING:
+				case KeyType.TEGAKI:
 					inputType = InputType.HWR_KANJI;
 					allow = true;
 					break;
-                case KeyType.FLICK: // テンキー
-					if (ime.im.charType == CharacterType.KANA)
+                case KeyType.TENKEY: // テンキー
+					if (ime.im.charType == CharacterType.HIRA)
 					{
 						inputType = InputType.KANA_FLICK;
 						allow = true;
 					}
-					else if (ime.im.charType == CharacterType.KANJI || ime.im.charType == CharacterType.KANJI)
+					else if (ime.im.charType == CharacterType.HAN_EI || ime.im.charType == CharacterType.HAN_EI)
 					{
 						inputType = InputType.KANJI_FLICK;
 						allow = true;
 					}
 					break;
                 case KeyType.QWERTY: // QWERTY
-					if (ime.im.charType == CharacterType.KANA)
+					if (ime.im.charType == CharacterType.HIRA)
 					{
 						inputType = InputType.KANA_QWERTY;
 						allow = true;
 					}
-					else if (ime.im.charType == CharacterType.KANJI || ime.im.charType == CharacterType.KANJI)
+					else if (ime.im.charType == CharacterType.HAN_EI || ime.im.charType == CharacterType.HAN_EI)
 					{
 						inputType = InputType.KANJI_QWERTY;
 						allow = true;
@@ -856,17 +857,17 @@ namespace UiControls
 			{
 				switch (ime.im.charType)
 				{
-                    case CharacterType.KANA:
-                    case CharacterType.ZEN:
-                    case CharacterType.HAN:
-                    case CharacterType.ALPHANUMERIC:
+                    case CharacterType.HIRA:
+                    case CharacterType.ZEN_KATA:
+                    case CharacterType.HAN_KATA:
+                    case CharacterType.ZEN_SU:
 						// Input is cut to at most 30 chars before the prediction lookup.
 						int inputLength = Math.Min(str.Length, 30);
 						UpdatePredictiveList(str.Substring(0, inputLength), inputType);
                         break;
-                    case CharacterType.ENGLISH:
-                    case CharacterType.SYMBOL:
-                    case CharacterType.KANJI:
+                    case CharacterType.ZEN_EI:
+                    case CharacterType.HAN_SU:
+                    case CharacterType.HAN_EI:
                         // Over 16 chars no lookup is made. Instead three case forms are offered:
                         // the first letter upper-cased, all upper, and all lower. isCandList is
                         // false, so they carry id -1 and are not learned.
@@ -1116,7 +1117,7 @@ namespace UiControls
                 if (ime.im.IsDirect())
                 {
                     // 直接入力中
-                    if (((CandButtonTag)button.Tag).text.Equals("　") && (ime.im.charType == CharacterType.KANA))
+                    if (((CandButtonTag)button.Tag).text.Equals("　") && (ime.im.charType == CharacterType.HIRA))
                     {
                         result = ime.im.RequestInput("", ((CandButtonTag)button.Tag).text, -1);
                     }
@@ -1330,7 +1331,7 @@ namespace UiControls
                 sender.IsEnabled = true;
             }
 
-            if (ime.im.keyType == KeyType.FLICK)
+            if (ime.im.keyType == KeyType.TENKEY)
             {
                 ime.tenkeyControl.StopTimer();
             }
@@ -1471,7 +1472,7 @@ namespace UiControls
 
                 switch (ime.im.keyType)
                 {
-                    case KeyType.FLICK:
+                    case KeyType.TENKEY:
                         ime.tenkeyControl.Reset();
                         break;
                     case KeyType.QWERTY:
@@ -1492,7 +1493,7 @@ namespace UiControls
                 ime.im.RequestRight(true);
                 switch (ime.im.keyType)
                 {
-                    case KeyType.FLICK:
+                    case KeyType.TENKEY:
                         ime.tenkeyControl.Reset();
                         break;
                     case KeyType.QWERTY:
@@ -1518,7 +1519,7 @@ namespace UiControls
             ime.im.RequestEnter(true);
             switch (ime.im.keyType)
             {
-                case KeyType.FLICK:
+                case KeyType.TENKEY:
                     ime.tenkeyControl.Reset();
                     break;
                 case KeyType.QWERTY:

@@ -10,11 +10,8 @@ using System.Windows.Media.Imaging;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using AppFrame;
-using CommonTypes;
 using DeviceControls;
 using log4net;
-using MessageTypes;
 using System.Runtime.InteropServices;
 namespace UiControls
 {

@@ -140,33 +140,33 @@ namespace UiControls
       {
         // Requires SetImeRef to have been called first; if ime is still null, pressing any of the
         // seven buttons throws here before the panel closes.
-        ime.im.ChangeCharType(CharacterType.HIRAGANA);
+        ime.im.ChangeCharType(CharacterType.HIRA);
       }
       else if (button.Name.Equals("Han_ei"))
       {
-        ime.im.ChangeCharType(CharacterType.HANKAKU_ENG);
+        ime.im.ChangeCharType(CharacterType.HAN_EI);
       }
       else if (button.Name.Equals("Han_su"))
       {
-        ime.im.ChangeCharType(CharacterType.HANKAKU_NUM);
+        ime.im.ChangeCharType(CharacterType.HAN_SU);
       }
       else if (button.Name.Equals("Han_kata"))
       {
-        ime.im.ChangeCharType(CharacterType.HANKAKU_KANA);
+        ime.im.ChangeCharType(CharacterType.HAN_KATA);
       }
       else if (button.Name.Equals("Zen_ei"))
       {
-        ime.im.ChangeCharType(CharacterType.ZENKAKU_ENG);
+        ime.im.ChangeCharType(CharacterType.ZEN_EI);
       }
       else if (button.Name.Equals("Zen_su"))
       {
-        ime.im.ChangeCharType(CharacterType.ZENKAKU_NUM);
+        ime.im.ChangeCharType(CharacterType.ZEN_SU);
       }
       else if (button.Name.Equals("Zen_kata"))
       {
         // A button whose Name matches none of these branches sends no request but still closes the
         // panel, so renaming a button in the XAML silently breaks that choice.
-        ime.im.ChangeCharType(CharacterType.ZENKAKU_KANA);
+        ime.im.ChangeCharType(CharacterType.ZEN_KATA);
       }
 
       // 画面閉じる

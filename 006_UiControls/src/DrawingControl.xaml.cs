@@ -828,6 +828,43 @@ namespace UiControls {
             //))) 以字符为单位认识 ; 
         }
 
+        // Row result: the characters of the front request's row.
+        private void ResultsAvailable(object sender, ResultsUpdatedEventArgs e) {
+            int r_n = lineList.First();
+
+            resultString[r_n] = (sender as InkAnalyzer).GetRecognizedString();
+            mResult = null;
+            for (int i = 0; i < IMARRY_MAX; i++) {
+                mResult += resultString[i];
+            }
+
+            if (!mInkAnalyzer2.IsAnalyzing) {
+                if (lineList.Count > 0) {
+                    lineList.RemoveAt(0);
+                }
+                if (indexList.Count > 0) {
+                    indexList.RemoveAt(0);
+                }
+            }
+        }
+
+        // Cell result: the character of the front request's cell, used by showResult when the
+        // row results do not give one character per filled cell.
+        private void ResultsAvailable2(object sender, ResultsUpdatedEventArgs e) {
+            int index = indexList.First();
+
+            resultString2[index] = (sender as InkAnalyzer).GetRecognizedString();
+
+            if (!mInkAnalyzer.IsAnalyzing) {
+                if (lineList.Count > 0) {
+                    lineList.RemoveAt(0);
+                }
+                if (indexList.Count > 0) {
+                    indexList.RemoveAt(0);
+                }
+            }
+        }
+
         // 以字符为单位认识; ;
         private void ResultsAvailable3(object sender, ResultsUpdatedEventArgs e) {
             int r_n = lineList.First();
@@ -1011,9 +1048,9 @@ namespace UiControls {
             //当前获取到的字符结果比识别时纪录的字符数还少的话，放弃
             if (mResult.Length != charNum)
             {
-                if (resultString2.Length == charNum)
+                if (string.Concat(resultString2).Length == charNum)
                 {
-                    mResult = resultString2.ToString();
+                    mResult = string.Concat(resultString2);
                 }
                 else
                 {

@@ -70,7 +70,7 @@ namespace UiControls {
         public CharacterType charType;
         public KeyType keyType;
         public SpaceType spaceType = SpaceType.SP;
-        public KeyType preKigouKeyType = KeyType.DEFAULT;
+        public KeyType preKigouKeyType = KeyType.TENKEY;
         public InputMode inputMode;
 
         // ローマ字入力テーブル
@@ -428,7 +428,7 @@ namespace UiControls {
 
         private void Init() {
             // The ten-key pad is reset only while it is the active keyboard.
-            if (this.keyType == KeyType.DEFAULT) {
+            if (this.keyType == KeyType.TENKEY) {
                 ime.tenkeyControl.Reset();
             }
             ime.editorControl.Reset();
@@ -460,31 +460,31 @@ namespace UiControls {
         /// </summary>
         public void SetCharType(CharacterType charType) {
             switch (charType) {
-                case CharacterType.HIRAGANA:
+                case CharacterType.HIRA:
                     // 日本語かな入力モードにする
                     SendInputFunc.setIME_Enable();
                     break;
-                case CharacterType.ZEN_EN:
+                case CharacterType.ZEN_EI:
                     // 全角英数入力モードにする
                     SendInputFunc.setIME_Enable_ZenEi();
                     break;
-                case CharacterType.KATAKANA:
+                case CharacterType.ZEN_KATA:
                     // 日本語カタカナ入力モードにする
                     SendInputFunc.setIME_Enable_ZenKana();
                     break;
-                case CharacterType.ZEN_EN2:
+                case CharacterType.ZEN_SU:
                     // 全角英数入力モードにする
                     SendInputFunc.setIME_Enable_ZenEi();
                     break;
-                case CharacterType.HAN_KANA:
+                case CharacterType.HAN_KATA:
                     // 日本語半角かな入力モードにする
                     SendInputFunc.setIME_EnableHanKana();
                     break;
-                case CharacterType.HAN_EN:
+                case CharacterType.HAN_EI:
                     // 半角英数入力モードにする
                     SendInputFunc.setIME_EnableAlphaNumeric();
                     break;
-                case CharacterType.HAN_EN2:
+                case CharacterType.HAN_SU:
                     // 半角英数入力モードにする
                     SendInputFunc.setIME_EnableAlphaNumeric();
                     break;
@@ -503,24 +503,24 @@ namespace UiControls {
 
             // The keyboard in use before the symbol pad opens is remembered, so it can be restored
             // when the pad is closed.
-            if (typeId == KeyType.MARK) {
+            if (typeId == KeyType.KIGOU) {
                 this.preKigouKeyType = this.keyType;
             }
             this.keyType = typeId;
 
             switch (typeId) {
                 // 各ボタンを表示切替
-                case KeyType.DEFAULT:
+                case KeyType.TENKEY:
                     ime.tenkeyControl.Visibility = Visibility.Visible;
                     break;
-                case KeyType.HANDWRITING:
+                case KeyType.TEGAKI:
                     ime.handWritingControl.Visibility = Visibility.Visible;
                     ime.handWritingControl.drawingControl.init();
                     break;
                 case KeyType.QWERTY:
                     ime.qwertyInputControl.Visibility = Visibility.Visible;
                     break;
-                case KeyType.MARK:
+                case KeyType.KIGOU:
                     ime.markControl.Visibility = Visibility.Visible;
                     break;
             }
@@ -548,7 +548,7 @@ namespace UiControls {
         public void ChangeCharType(CharacterType charId) {
             // This holds true for every previous type except HAN_EN, so it is set even when the
             // previous type was a full-width or katakana mode.
-            this.isPrevModeHira = (this.charType == CharacterType.HAN_EN) ? false : true;
+            this.isPrevModeHira = (this.charType == CharacterType.HAN_EI) ? false : true;
             this.charType = charId;
             ime.tenkeyControl.SetCharType(this.charType);
             ime.qwertyInputControl.SetCharType(this.charType, QwertyInputControl.SHIFT_MODE.NORMAL);
@@ -566,33 +566,33 @@ namespace UiControls {
             ime.candControl.UpdateView(null, true);
 
             switch (this.charType) {
-                case CharacterType.HIRAGANA:
+                case CharacterType.HIRA:
                     // 日本語かな入力モードにする
                     SendInputFunc.setIME_Enable();
                     break;
-                case CharacterType.ZEN_EN:
+                case CharacterType.ZEN_EI:
                     // 全角英数入力モードにする
                     SendInputFunc.setIME_Enable_ZenEi();
                     break;
-                case CharacterType.KATAKANA:
+                case CharacterType.ZEN_KATA:
                     // 日本語カタカナ入力モードにする
                     SendInputFunc.setIME_Enable();
                     SendInputFunc.setIME_Enable_ZenKana();
                     break;
-                case CharacterType.ZEN_EN2:
+                case CharacterType.ZEN_SU:
                     // 全角英数入力モードにする
                     SendInputFunc.setIME_Enable_ZenEi();
                     break;
-                case CharacterType.HAN_KANA:
+                case CharacterType.HAN_KATA:
                     // 日本語半角かな入力モードにする
                     SendInputFunc.setIME_Enable();
                     SendInputFunc.setIME_EnableHanKana();
                     break;
-                case CharacterType.HAN_EN:
+                case CharacterType.HAN_EI:
                     // 半角英数入力モードにする
                     SendInputFunc.setIME_EnableAlphaNumeric();
                     break;
-                case CharacterType.HAN_EN2:
+                case CharacterType.HAN_SU:
                     // 半角英数入力モードにする
                     SendInputFunc.setIME_EnableAlphaNumeric();
                     break;
@@ -616,7 +616,7 @@ namespace UiControls {
 
             // 半角スペース及び全角スペースは文頭以外、編集モードの場合でも確定して入力する
             if (str.Equals(" ") || str.Equals("　")) {
-                if (selectedText.Length == 0 || ime.im.charType == CharacterType.HAN_EN) {
+                if (selectedText.Length == 0 || ime.im.charType == CharacterType.HAN_EI) {
                     bool ret = true;
 
                     // 編集範囲が明確に存在する場合
@@ -648,7 +648,7 @@ namespace UiControls {
                     // after two in HAN_EN. For example, in HAN_EN the first space keeps the
                     // candidates and the second clears them.
                     int replaceLength = 1;
-                    if (ime.im.charType == CharacterType.HAN_EN) {
+                    if (ime.im.charType == CharacterType.HAN_EI) {
                         replaceLength = 2;
                     }
 
@@ -671,10 +671,10 @@ namespace UiControls {
             // and HAN_EN. Full-width alphanumerics keep the plain-space mode.
             if (isFirst) {
                 // 先頭の場合は、予測インプットモードで開始する
-                if (ime.im.charType == CharacterType.HIRAGANA ||
-                    ime.im.charType == CharacterType.HAN_EN ||
-                    ime.im.charType == CharacterType.KATAKANA ||
-                    ime.im.charType == CharacterType.HAN_KANA) {
+                if (ime.im.charType == CharacterType.HIRA ||
+                    ime.im.charType == CharacterType.HAN_EI ||
+                    ime.im.charType == CharacterType.ZEN_KATA ||
+                    ime.im.charType == CharacterType.HAN_KATA) {
                     this.spaceType = SpaceType.YOSOKU;
                 }
                 this.isFirst = false;
@@ -752,14 +752,14 @@ namespace UiControls {
 
             // ダイレクトモード
 
-            if (this.ime.im.keyType == KeyType.MARK) {
+            if (this.ime.im.keyType == KeyType.KIGOU) {
                 // 記号入力はテキストをそのまま送信する
                 DeviceControls.WinAPI.sendTextInput(prefix + str);
                 return;
             }
 
 
-            if (this.ime.im.keyType != KeyType.HANDWRITING) {
+            if (this.ime.im.keyType != KeyType.TEGAKI) {
                 // The system IME mode is set again before every send, so each key press is
                 // interpreted in the panel's current character type.
                 SetCharType(this.ime.im.charType);
@@ -790,9 +790,9 @@ namespace UiControls {
                     return;
                 }
 
-                if ((ime.im.charType == CharacterType.HIRAGANA ||
-                    ime.im.charType == CharacterType.KATAKANA ||
-                    ime.im.charType == CharacterType.HAN_KANA)) {
+                if ((ime.im.charType == CharacterType.HIRA ||
+                    ime.im.charType == CharacterType.ZEN_KATA ||
+                    ime.im.charType == CharacterType.HAN_KATA)) {
                     // Direct入力の場合のみ、キーボードエミュレートによるキー入力を実施する
                     if (ime.im.keyType == KeyType.QWERTY && str.Length == 1) {
                         // 1文字英数字の場合はキーＯＦＦにしてキー入力してみる
@@ -810,7 +810,7 @@ namespace UiControls {
                             return;
                         }
                     }
-                    else if (ime.im.keyType == KeyType.DEFAULT) {
+                    else if (ime.im.keyType == KeyType.TENKEY) {
                         // ローマ字逆変換
 
                         // ローマ字入力テーブルを元に作成した辞書を展開して、候補にある場合はローマ字入力で送信を試みる
@@ -863,8 +863,7 @@ namespace UiControls {
                 if (str != null && str.Equals(" ")) {
                     // ダイレクトモードで手書き・直接入力でかつスペースの時は、スペースキーを送信するだけ
                     switch (this.ime.im.keyType) {
-                        case KeyType.HANDWRITING:
-                        case KeyType.DIRECT:
+                        case KeyType.TEGAKI:
                             DeviceControls.WinAPI.sendKeyInput(0x20);
                             break;
                     }
@@ -883,7 +882,7 @@ namespace UiControls {
             bool ret = true;
             if (IsDirect()) {
                 // 手書きパッド以外の場合
-                if (ime.im.keyType != KeyType.HANDWRITING) {
+                if (ime.im.keyType != KeyType.TEGAKI) {
                     string bs = "";
                     // 数千件の受信データを溜め込んだ際など、
                     // 実際の文字列の数とIMEの保持している文字列の数が一致しないことがある。
@@ -935,10 +934,10 @@ namespace UiControls {
             if (IsDirect()) {
                 this.directBuffer = str;
                 switch (this.keyType) {
-                    case KeyType.HANDWRITING:
+                    case KeyType.TEGAKI:
                         break;
-                    case KeyType.DEFAULT:
-                    case KeyType.MARK:
+                    case KeyType.TENKEY:
+                    case KeyType.KIGOU:
                     case KeyType.QWERTY:
                         RequestConfirm();
                         break;
@@ -1227,7 +1226,7 @@ namespace UiControls {
 
             }
             else {
-                if (this.ime.im.keyType == KeyType.HANDWRITING) {
+                if (this.ime.im.keyType == KeyType.TEGAKI) {
                     // 手書きパッドの場合はスペースのみ
                     ret = RequestInput(" ");
                 }
@@ -1287,7 +1286,7 @@ namespace UiControls {
                 }
 
                 // ダイレクトモードの場合
-                if (this.ime.im.keyType != KeyType.HANDWRITING) {
+                if (this.ime.im.keyType != KeyType.TEGAKI) {
 
                     // In direct mode replaceStr goes through RequestInput and is then followed by
                     // Enter for every character type. With a null replaceStr, only Enter reaches
@@ -1295,13 +1294,13 @@ namespace UiControls {
                     RequestInput(replaceStr);
                     switch (this.ime.im.charType) {
                         // 日本語ダイレクトの場合は改行を送信
-                        case CharacterType.HIRAGANA:
-                        case CharacterType.ZEN_EN:
-                        case CharacterType.KATAKANA:
-                        case CharacterType.ZEN_EN2:
-                        case CharacterType.HAN_KANA:
-                        case CharacterType.HAN_EN:
-                        case CharacterType.HAN_EN2:
+                        case CharacterType.HIRA:
+                        case CharacterType.ZEN_EI:
+                        case CharacterType.ZEN_KATA:
+                        case CharacterType.ZEN_SU:
+                        case CharacterType.HAN_KATA:
+                        case CharacterType.HAN_EI:
+                        case CharacterType.HAN_SU:
                             DeviceControls.WinAPI.sendKeyInput(0x0d);
                             break;
                     }
@@ -1332,7 +1331,7 @@ namespace UiControls {
                         if (replaceStr != null) {
                             RequestOutput(replaceStr);
                         }
-                        else if (ime.im.charType == CharacterType.ZEN_EN2 || ime.im.charType == CharacterType.HAN_EN2) {
+                        else if (ime.im.charType == CharacterType.ZEN_SU || ime.im.charType == CharacterType.HAN_SU) {
                             RequestOutput(ime.editorControl.GetText(true));
                         }
                         else {
@@ -1379,7 +1378,7 @@ namespace UiControls {
         public void CandUpdate(int candId = -1) {
             string selectedStr = ime.editorControl.GetSelectingText(true);
             // 常時予測を行う
-            if (this.ime.im.keyType == KeyType.HANDWRITING) {
+            if (this.ime.im.keyType == KeyType.TEGAKI) {
                 ime.candControl.CreatePredictiveCandidate(selectedStr);  // 言語処理
             }
 
@@ -1388,7 +1387,7 @@ namespace UiControls {
 
             // With follow-on prediction off and nothing selected, there is nothing to predict, so
             // the candidates and the selection guide are cleared.
-            if (VmControls.ImeAssistViewModel.Instance.ConnectionPrediction != VmControls.SetStatus.ON &&
+            if (VmControls.ImeAssistViewModel.Instance.ConnectionPrediction != VmControls.SetStatus.On &&
                 selectedStr.Length == 0) {
                 ime.candControl.ClearView();
                 ime.candControl.UpdateView(null, true);  // 文字選択ナビも消す #6134 #5875
@@ -1450,9 +1449,9 @@ namespace UiControls {
 
         public bool IsDefaultInputMode() {
             switch (this.charType) {
-                case CharacterType.HIRAGANA:
-                case CharacterType.KATAKANA:
-                case CharacterType.HAN_KANA:
+                case CharacterType.HIRA:
+                case CharacterType.ZEN_KATA:
+                case CharacterType.HAN_KATA:
                     return true;
 
                 default:
@@ -1779,10 +1778,10 @@ namespace UiControls {
         public bool IsZen() {
             bool isZen = false;
             switch (this.charType) {
-                case CharacterType.HIRAGANA:
-                case CharacterType.KATAKANA:
-                case CharacterType.ZEN_EN:
-                case CharacterType.ZEN_EN2:
+                case CharacterType.HIRA:
+                case CharacterType.ZEN_KATA:
+                case CharacterType.ZEN_EI:
+                case CharacterType.ZEN_SU:
                     isZen = true;
                     break;
             }

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Input.StylusPlugIns;
 using System.Windows.Forms;
-using ArrayRTS;
 using System.Windows;
 using System.Collections.Concurrent;
 using System.Threading;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Windows.Media.Animation;
@@ -488,5 +489,236 @@ namespace UiControls
             // (IntPtr.Zero) all hold their initial values here.
             this.Init();
         }
+
+        // Keys on one page
+        private const int MARK_KEY_COUNT = 30;
+
+        private ImeAssistControl ime;
+
+        // The list shown (MARK_ZEN or MARK_HAN) and its page
+        private List<Mark> markList;
+        private int page = 0;
+
+        // The key a finger holds (touchId is its touch device id)
+        private Button prevTouchButton = null;
+
+        /// <summary>
+        /// Builds the empty keys of a page; Layout puts the marks on them.
+        /// </summary>
+        private void Init()
+        {
+            Style style = (Style)this.Resources["MarkKeyStyle"];
+            for (int i = 0; i < MARK_KEY_COUNT; i++)
+            {
+                Button button = new Button();
+                button.Style = style;
+                button.Content = new Image() { Stretch = System.Windows.Media.Stretch.Fill };
+                MarkGrid.Children.Add(button);
+            }
+            markList = MARK_ZEN;
+            ShowPage();
+        }
+
+        public void SetImeRef(ImeAssistControl _ime)
+        {
+            ime = _ime;
+        }
+
+        /// <summary>
+        /// Shows the first page of the marks that fit the character type: half-width marks for the
+        /// half-width types, full-width ones otherwise.
+        /// </summary>
+        public void Layout()
+        {
+            if (PageManager.Instance.IsLandscapeLayout)
+            {
+                this.Height = 728.0;
+            }
+            else
+            {
+                this.Height = 687.0;
+            }
+
+            markList = ime.im.IsZen() ? MARK_ZEN : MARK_HAN;
+            page = 0;
+            ShowPage();
+        }
+
+        /// <summary>
+        /// Drops a press still under way: its release types nothing.
+        /// </summary>
+        public void Reset()
+        {
+            if (prevTouchButton != null)
+            {
+                prevTouchButton.ReleaseAllTouchCaptures();
+                prevTouchButton = null;
+            }
+            touchId = 1;
+        }
+
+        private int PageCount()
+        {
+            return (markList.Count + MARK_KEY_COUNT - 1) / MARK_KEY_COUNT;
+        }
+
+        // Puts the marks of the page on the keys; keys past the end of the list stay empty.
+        private void ShowPage()
+        {
+            for (int i = 0; i < MARK_KEY_COUNT; i++)
+            {
+                Button button = (Button)MarkGrid.Children[i];
+                int index = page * MARK_KEY_COUNT + i;
+                Mark mark = (index < markList.Count) ? markList[index] : null;
+                button.Tag = mark;
+                ((Image)button.Content).Source = (mark != null) ? mark.normal : null;
+                button.IsEnabled = (mark != null);
+            }
+            PageText.Text = (page + 1) + "/" + PageCount();
+            PrevButton.IsEnabled = (page > 0);
+            NextButton.IsEnabled = (page < PageCount() - 1);
+        }
+
+        // Types the key's mark like the other pads type a character.
+        private void InputMark(Button button)
+        {
+            Mark mark = button.Tag as Mark;
+            if (mark == null)
+            {
+                return;
+            }
+            ime.im.RequestInput(mark.text, "");
+        }
+
+        private void ShowPreview(Button button)
+        {
+            Mark mark = button.Tag as Mark;
+            if (mark == null)
+            {
+                return;
+            }
+            // The preview stands above the key, the key's size.
+            int w = (int)button.ActualWidth;
+            int h = (int)button.ActualHeight;
+            ime.ShowPopupKey(button, 0, -h, w, h, mark.popup);
+        }
+
+        #region Symbol keys
+
+        /// <summary>
+        /// Mouse and pen taps; a touch is handled by Mark_TouchDown/Up and raises no Click.
+        /// </summary>
+        private void Mark_Click(object sender, RoutedEventArgs e)
+        {
+            ime.HidePopupKey();
+            if (this.touchId == 1)
+            {
+                InputMark((Button)sender);
+            }
+        }
+
+        private void Mark_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            if (this.touchId == 1 && e.LeftButton == MouseButtonState.Pressed)
+            {
+                ShowPreview((Button)sender);
+            }
+        }
+
+        private void Mark_MouseUp(object sender, MouseButtonEventArgs e)
+        {
+            if (this.touchId == 1)
+            {
+                ime.HidePopupKey();
+            }
+        }
+
+        private void Mark_MouseLeave(object sender, MouseEventArgs e)
+        {
+            if (this.touchId == 1)
+            {
+                ime.HidePopupKey();
+            }
+        }
+
+        private void Mark_TouchDown(object sender, TouchEventArgs e)
+        {
+            // Handled, so the touch is not turned into mouse events and a Click.
+            e.Handled = true;
+            // One finger at a time.
+            if (this.touchId != 1)
+            {
+                return;
+            }
+            Button button = (Button)sender;
+            this.touchId = e.TouchDevice.Id;
+            this.prevTouchButton = button;
+            // The release reaches the key even when the finger has slid off it.
+            button.CaptureTouch(e.TouchDevice);
+            ShowPreview(button);
+        }
+
+        private void Mark_TouchUp(object sender, TouchEventArgs e)
+        {
+            e.Handled = true;
+            if (e.TouchDevice.Id != this.touchId)
+            {
+                return;
+            }
+            Button button = this.prevTouchButton;
+            button.ReleaseTouchCapture(e.TouchDevice);
+            this.prevTouchButton = null;
+            this.touchId = 1;
+            ime.HidePopupKey();
+
+            // Released on the key: the mark is typed; slid off it: nothing.
+            Point point = e.GetTouchPoint(button).Position;
+            if (point.X >= 0 && point.Y >= 0 && point.X < button.ActualWidth && point.Y < button.ActualHeight)
+            {
+                InputMark(button);
+            }
+        }
+
+        #endregion
+
+        #region Bottom keys
+
+        private void BackButton_Click(object sender, RoutedEventArgs e)
+        {
+            // The pad opened over itself (the panel reopened on it) remembers itself: go to the ten-key pad.
+            VmControls.KeyType keyType = ime.im.preKigouKeyType;
+            if (keyType == VmControls.KeyType.KIGOU)
+            {
+                keyType = VmControls.KeyType.TENKEY;
+            }
+            ime.im.ChangeKeyType(keyType);
+        }
+
+        private void ZenHanButton_Click(object sender, RoutedEventArgs e)
+        {
+            markList = (markList == MARK_ZEN) ? MARK_HAN : MARK_ZEN;
+            page = 0;
+            ShowPage();
+        }
+
+        private void PrevButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (page > 0)
+            {
+                page--;
+                ShowPage();
+            }
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (page < PageCount() - 1)
+            {
+                page++;
+                ShowPage();
+            }
+        }
+
+        #endregion
     }
 }

@@ -356,16 +356,15 @@ namespace UiControls
                 FocusTextBox = null;
                 SpaceGrid = null;
                 ImeStrinigInputMode = VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode;
-                // Every mode other than HiraganaDirectInput is forced to HiraganaInputEasy while
-                // the direct page is open; the earlier mode was saved just above so it can be put
-                // back.
-                if (VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode == VmControls.EditType.HiraganaDirectInput)
+                // Every mode other than DIRECT is forced to EDIT while the direct page is open; the
+                // earlier mode was saved just above so it can be put back.
+                if (VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode == VmControls.EditType.DIRECT)
                 {
-                    VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode = VmControls.EditType.HiraganaDirectInput;
+                    VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode = VmControls.EditType.DIRECT;
                 }
                 else
                 {
-                    VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode = VmControls.EditType.HiraganaInputEasy;
+                    VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode = VmControls.EditType.EDIT;
                 }
 
                 imeAssistControl.ResetControl();
@@ -395,6 +394,8 @@ namespace UiControls
                 if (this.isDictionaryOpened && this.isDictionaryOpenOperation)
                 {
                     DeviceControls.ImeAssistSetting.CloseConversionLibrary();
+                    this.isDictionaryOpened = false;
+                    this.isDictionaryOpenOperation = false;
                 }
                 IsDirectIme = false;
                 VmControls.ImeAssistViewModel.Instance.DefaultStringInputMode = ImeStrinigInputMode;
@@ -748,9 +749,9 @@ namespace UiControls
                 GetHeight = 53.75 / multi;
 
                 height = Math.Ceiling((GetHeight) * matrix.M11);
-                // In landscape the panel is a vertical strip: its width is taken from the work
-                // area height, and height holds the strip thickness, which is then used to offset
-                // left.
+                // In landscape the panel is a vertical strip: width holds its length, taken from
+                // the work area height, and height holds the strip thickness, which is then used
+                // to offset left. The two trade places in the rectangle returned below.
                 width = Math.Ceiling(WaResolution.Height * matrix.M22);
                 top = Math.Floor(WaResolution.Top* matrix.M22);
 
@@ -883,7 +884,7 @@ namespace UiControls
                 left = 0;
             }
 
-            Rect area = new Rect(left, top, width, height);
+            Rect area = IsLandscapeLayout ? new Rect(left, top, height, width) : new Rect(left, top, width, height);
             return area;
         }
 

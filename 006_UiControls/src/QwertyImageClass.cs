@@ -119,7 +119,7 @@ namespace UiControls
         public void Init(ImeAssistControl _ime)
         {
             ime = _ime;
-            ChangeHenkan(CharacterType.HIRAKANA, false, false);
+            ChangeHenkan(CharacterType.HIRA, false, false);
         }
 
         /// <summary>
@@ -179,25 +179,25 @@ namespace UiControls
             switch (charType)
             {
 
-                case CharacterType.HIRAKANA:
+                case CharacterType.HIRA:
                     KeyS4 = KeyS4_HIRA;
                     break;
-                case CharacterType.ZEN_KATAKANA:
+                case CharacterType.ZEN_KATA:
                     KeyS4 = KeyS4_ZEN_KATA;
                     break;
-                case CharacterType.ZEN_ALPHABET:
+                case CharacterType.ZEN_EI:
                     KeyS4 = KeyS4_ZEN_EI;
                     break;
-                case CharacterType.ZEN_NUMBER:
+                case CharacterType.ZEN_SU:
                     KeyS4 = KeyS4_ZEN_SU;
                     break;
-                case CharacterType.HAN_KATAKANA:
+                case CharacterType.HAN_KATA:
                     KeyS4 = KeyS4_HAN_KATA;
                     break;
-                case CharacterType.HAN_ALPHABET:
+                case CharacterType.HAN_EI:
                     KeyS4 = KeyS4_HAN_EI;
                     break;
-                case CharacterType.HAN_NUMBER:
+                case CharacterType.HAN_SU:
                     KeyS4 = KeyS4_HAN_SU;
                     break;
             }
@@ -251,16 +251,16 @@ namespace UiControls
                     KeyS5 = KeyS5_SPACE_HAN;
                     switch (charType)
                     {
-                        case CharacterType.HIRAKANA:
-                        case CharacterType.ZEN_KATAKANA:
-                        case CharacterType.ZEN_ALPHABET:
-                        case CharacterType.ZEN_NUMBER:
+                        case CharacterType.HIRA:
+                        case CharacterType.ZEN_KATA:
+                        case CharacterType.ZEN_EI:
+                        case CharacterType.ZEN_SU:
                             KeyS5 = KeyS5_SPACE_ZEN;
                             break;
 
-                        case CharacterType.HAN_KATAKANA:
-                        case CharacterType.HAN_ALPHABET:
-                        case CharacterType.HAN_NUMBER:
+                        case CharacterType.HAN_KATA:
+                        case CharacterType.HAN_EI:
+                        case CharacterType.HAN_SU:
                             KeyS5 = KeyS5_SPACE_HAN;
                             break;
 

@@ -1,5 +1,5 @@
 using DeviceControls;
-using InputManager;
+using static UiControls.InputManager;
 using LanguageResources;
 using System;
 using System.Collections.Generic;
@@ -31,7 +31,7 @@ namespace UiControls
                 shiftMode = SHIFT_MODE.NORMAL;
             }
 
-            SetCharType(CharacterType.HAN_EISUU, shiftMode);
+            SetCharType(CharacterType.HAN_EI, shiftMode);
 
             // Clears any flick direction left over from an unfinished gesture so the next release
             // does not reuse it.
@@ -78,9 +78,9 @@ namespace UiControls
 
             // Any character type other than the two half-width ones is forced to hiragana here, so
             // full-width katakana, alphanumerics and digits do not carry over into a new layout.
-            if (ime.im.charType != CharacterType.HAN_EISUU && ime.im.charType != CharacterType.HAN_SUUJI)//アサインは英字か数字を入れる
+            if (ime.im.charType != CharacterType.HAN_EI && ime.im.charType != CharacterType.HAN_SU)//アサインは英字か数字を入れる
             {
-                ime.im.charType = CharacterType.ZEN_HIRAGANA; 
+                ime.im.charType = CharacterType.HIRA; 
             }
             
             // Layout always drops shift, even a locked one, unlike Init.
@@ -115,26 +115,26 @@ namespace UiControls
 
             switch (charType)
             {
-                case CharacterType.ZEN_HIRAGANA:
+                case CharacterType.HIRA:
                     qwertyDict = shift ? DICT_QWERTY_HIRA_SHIFT : DICT_QWERTY_HIRA;
                     break;
-                case CharacterType.ZEN_KATAKANA:
+                case CharacterType.ZEN_KATA:
                     qwertyDict = shift ? DICT_QWERTY_ZEN_KATA_SHIFT : DICT_QWERTY_ZEN_KATA;
                     break;
-                case CharacterType.HAN_KATAKANA:
+                case CharacterType.HAN_KATA:
                     qwertyDict = shift ? DICT_QWERTY_HAN_KATA_SHIFT : DICT_QWERTY_HAN_KATA;
                     break;
-                case CharacterType.ZEN_EISUU:
+                case CharacterType.ZEN_EI:
                     qwertyDict = shift ? DICT_QWERTY_ZEN_EI_SHIFT : DICT_QWERTY_ZEN_EI;
                     break;
-                case CharacterType.HAN_EISUU:
+                case CharacterType.HAN_EI:
                     qwertyDict = shift ? DICT_QWERTY_HAN_EI_SHIFT : DICT_QWERTY_HAN_EI;
                     break;
-                case CharacterType.ZEN_SUUJI:
+                case CharacterType.ZEN_SU:
                     qwertyDict = DICT_QWERTY_ZEN_SU;
                     qwertyDict = (shift ? DICT_QWERTY_ZEN_SU_SHIFT : DICT_QWERTY_ZEN_SU);
                     break;
-                case CharacterType.HAN_SUUJI:
+                case CharacterType.HAN_SU:
                     qwertyDict = shift ? DICT_QWERTY_HAN_SU_SHIFT : DICT_QWERTY_HAN_SU;
                     break;
             }
@@ -145,7 +145,7 @@ namespace UiControls
             {
                 // The conversion label depends on the type stored in ime.im, not on the charType
                 // argument. It shows the conversion form only in hiragana with text being edited.
-                qwertyBindClass.ChangeHenkan(ime.im.charType, ime.im.charType == CharacterType.ZEN_HIRAGANA && ime.editorControl.IsEditing(true), shift);
+                qwertyBindClass.ChangeHenkan(ime.im.charType, ime.im.charType == CharacterType.HIRA && ime.editorControl.IsEditing(true), shift);
             }
 
             SetSpaceType();
@@ -168,14 +168,14 @@ namespace UiControls
 
             if (ime != null)
             {
-                qwertyBindClass.ChangeHenkan(ime.im.charType, ime.im.charType == CharacterType.ZEN_HIRAGANA && ime.editorControl.IsEditing(true), shift);
+                qwertyBindClass.ChangeHenkan(ime.im.charType, ime.im.charType == CharacterType.HIRA && ime.editorControl.IsEditing(true), shift);
             }
 
             //QWERTYキー
             this.QwertyKeyGrid.DataContext = null;
             // NONE reloads the current dictionary without switching the character type, so only
             // the faces that depend on state change.
-            qwertyBindClass.LoadKeyset(qwertyDict, CharacterType.NONE);
+            qwertyBindClass.LoadKeyset(qwertyDict, CharacterType.RESTORE);
             this.QwertyKeyGrid.DataContext = qwertyBindClass;
         }
 
@@ -189,7 +189,7 @@ namespace UiControls
 
             //QWERTYキー
             this.QwertyKeyGrid.DataContext = null;
-            qwertyBindClass.LoadKeyset(qwertyDict, CharacterType.NONE);
+            qwertyBindClass.LoadKeyset(qwertyDict, CharacterType.RESTORE);
             this.QwertyKeyGrid.DataContext = qwertyBindClass;
         }
 
@@ -472,7 +472,7 @@ namespace UiControls
         //シフトボタン
         private void C1Button_Click(object sender, RoutedEventArgs e)
         {
-            ime.im.ChangeKeyType(KeyType.SHIFT);
+            QwertyButton_ClickSub(S1Button);
         }
 
         #endregion
@@ -480,13 +480,13 @@ namespace UiControls
         //②ボタン
         private void C2Button_Click(object sender, RoutedEventArgs e)
         {
-            ime.im.ChangeKeyType(KeyType.W_LEFT);
+            ime.im.RequestLeft(repeatInApp);
         }
 
         //マルチ変換ボタン
         private void C3Button_Click(object sender, RoutedEventArgs e)
         {
-            ime.im.ChangeKeyType(KeyType.MULTI);
+            QwertyButton_ClickSub(S5Button);
         }
 
         //半角・全角ボタンボタン（文字種選択）
@@ -498,7 +498,7 @@ namespace UiControls
         //1/3ボタン候補選択画面を表示
         private void C5Button_Click(object sender, RoutedEventArgs e)
         {
-            ime.im.ChangeKeyType(KeyType.CHOICES);
+            ime.candControl.DoSizeChange();
         }
 
         #endregion
@@ -587,11 +587,11 @@ namespace UiControls
             {
                 switch (ime.im.charType)
                 {
-                    case CharacterType.ZEN_HIRAGANA: //文字種がひらがな
-                    case CharacterType.ZEN_KATAKANA: //文字種がカタカナ
-                    case CharacterType.HAN_KATAKANA: //文字種がカタカナ2
-                    case CharacterType.ZEN_EISUU: //文字種がアルファベット
-                    case CharacterType.HAN_EISUU: //文字種がアルファベット2
+                    case CharacterType.HIRA: //文字種がひらがな
+                    case CharacterType.ZEN_KATA: //文字種がカタカナ
+                    case CharacterType.HAN_KATA: //文字種がカタカナ2
+                    case CharacterType.ZEN_EI: //文字種がアルファベット
+                    case CharacterType.HAN_EI: //文字種がアルファベット2
                         {
                             // For letters a press steps NORMAL to ONCE to ALWAYS and back to
                             // NORMAL, so a double tap locks shift.
@@ -611,8 +611,8 @@ namespace UiControls
                             }
                         }
                         break;
-                    case CharacterType.ZEN_SUUJI:
-                    case CharacterType.HAN_SUUJI:
+                    case CharacterType.ZEN_SU:
+                    case CharacterType.HAN_SU:
                         // Digit sets only toggle between NORMAL and ALWAYS; a ONCE state is left
                         // unchanged by this key.
                         switch (shiftMode)
@@ -657,8 +657,8 @@ namespace UiControls
                 // The space key converts when hiragana is being edited or entered directly, or
                 // when katakana is entered directly. Any other case types a literal space.
                 if ((ime.editorControl.IsEditing(true) || ime.im.IsDirect())    
-                        && ime.im.charType == CharacterType.ZEN_HIRAGANA
-                    || ime.im.IsDirect() && ime.im.charType == CharacterType.ZEN_KATAKANA)
+                        && ime.im.charType == CharacterType.HIRA
+                    || ime.im.IsDirect() && ime.im.charType == CharacterType.ZEN_KATA)
                 {
                     spaceType = InputSpaceType.HENKAN;
 
@@ -677,7 +677,7 @@ namespace UiControls
                             // with shift every full-width type does.
                             switch (ime.im.charType)
                             {
-                                case CharacterType.ZEN_KATAKANA:
+                                case CharacterType.ZEN_KATA:
 
                                     spaceType = InputSpaceType.ZEN;
 
@@ -689,10 +689,10 @@ namespace UiControls
                         {
                             switch (ime.im.charType)
                             {
-                                case CharacterType.ZEN_HIRAGANA:
-                                case CharacterType.ZEN_KATAKANA:
-                                case CharacterType.ZEN_EISUU:
-                                case CharacterType.ZEN_SUUJI:
+                                case CharacterType.HIRA:
+                                case CharacterType.ZEN_KATA:
+                                case CharacterType.ZEN_EI:
+                                case CharacterType.ZEN_SU:
 
                                     spaceType = InputSpaceType.ZEN;
 
@@ -776,7 +776,7 @@ namespace UiControls
 
                 switch (ime.im.charType)
                 {
-                    case CharacterType.ZEN_HIRAGANA:
+                    case CharacterType.HIRA:
                         {
                             // Mode 0 is hiragana, 1 full-width katakana and 2 half-width katakana,
                             // matching the three branches.
@@ -803,7 +803,7 @@ namespace UiControls
                             }
                         }
                         break;
-                    case CharacterType.ZEN_KATAKANA:
+                    case CharacterType.ZEN_KATA:
                         {
                             CONV_ROMA conv = ime.im.ConvertRoma(1, preStr, cursorDiff);
 
@@ -824,7 +824,7 @@ namespace UiControls
                             }
                         }
                         break;
-                    case CharacterType.HAN_KATAKANA:
+                    case CharacterType.HAN_KATA:
                         {
                             CONV_ROMA conv = ime.im.ConvertRoma(2, preStr, cursorDiff);
 
@@ -845,8 +845,8 @@ namespace UiControls
                             }
                         }
                         break;
-                    case CharacterType.ZEN_EISUU:
-                    case CharacterType.HAN_EISUU:
+                    case CharacterType.ZEN_EI:
+                    case CharacterType.HAN_EI:
                         {
                             ime.im.RequestInput(s, "");
                         }

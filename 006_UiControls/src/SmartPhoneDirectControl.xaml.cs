@@ -170,7 +170,13 @@ namespace UiControls
                 SmartphoneDirect.MeetingErrorEvent += SmartphoneDirect_MeetingErrorEvent;
 
                 setVisibillityVisible(ScreenType.LinkSelect);
-                SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.Nfc;
+                SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.NFC;
+                // The SSID and key saved by SetValue in ApInfoEvent are loaded back for this run.
+                string savedValue;
+                SmartphoneDirect.GetValue("SSID", out savedValue, string.Empty);
+                SmartphoneDirectViewModel.Instance.SsidText = savedValue;
+                SmartphoneDirect.GetValue("KEY", out savedValue, string.Empty);
+                SmartphoneDirectViewModel.Instance.SecurityKeyText = savedValue;
                 //Nfc上での共有エラーイベントの処理を追加
                 ConnectErrorEvent -= SmartPhoneDirectControl_ConnectErrorEvent;
                 ConnectErrorEvent += SmartPhoneDirectControl_ConnectErrorEvent;
@@ -335,6 +341,7 @@ namespace UiControls
                 else
                 {
                     SharedDatas.Instance.IsLinkUsed = true;
+                    PageManager.Instance.SetLinkedImage();
                 }
             }
         }
@@ -515,7 +522,7 @@ namespace UiControls
             try
             {
                 // for Meeting
-                if (e.Mode == LinkMode.Nfc)
+                if (e.Mode == LinkMode.NFC)
                 {
                     // For NFC the received SSID and key always become the values handed on; they
                     // are saved for reuse only when the link is not one-time.
@@ -536,7 +543,7 @@ namespace UiControls
                         }
                     }
                 }
-                else if (e.Mode == LinkMode.Qr)
+                else if (e.Mode == LinkMode.QRCode)
                 {
                     // Meeting
                     if (e.IsMeeting && !e.IsBaseUnit)
@@ -552,7 +559,7 @@ namespace UiControls
                 SmartphoneDirectViewModel.Instance.IsBaseUnit = e.IsBaseUnit;
 
                 // A QR link clears IsNfcTouch, which is passed to StartMeeting later.
-                if (e.Mode == LinkMode.Qr)
+                if (e.Mode == LinkMode.QRCode)
                 {
                     // for QR
                     SmartphoneDirectViewModel.Instance.IsNfcTouch = false;
@@ -585,7 +592,7 @@ namespace UiControls
                     if (SmartphoneDirectViewModel.Instance.IsBaseUnit)
                     {
                         //親機
-                        if (e.Mode == LinkMode.Nfc)
+                        if (e.Mode == LinkMode.NFC)
                         {
                             //NFCで接続した場合は、受信した情報でソフトAPを起動する
                             mResult = SmartphoneDirect.StartSoftAp(e.Ssid, e.Key);
@@ -600,7 +607,7 @@ namespace UiControls
                     {
                         //子機
                         //親機側で起動したソフトＡＰに接続する
-                        if (e.Mode == LinkMode.Qr)
+                        if (e.Mode == LinkMode.QRCode)
                         {
                             //QRコードで接続した場合は、自身のソフトＡＰを終了させる
                             SmartphoneDirect.EndSoftAp();
@@ -823,7 +830,7 @@ namespace UiControls
         {
             // NFC meeting start: the LTE sharing check runs first, then the radios are switched
             // on, then NFC receive starts.
-            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.Nfc;
+            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.NFC;
 
             // プログレスリング開始
             PageManager.Instance.AddLoadingPage();
@@ -1000,7 +1007,7 @@ namespace UiControls
         {
             // QR meeting start: after the LTE check and Wi-Fi on, a client wait starts, the QR
             // image is built and the soft AP comes up.
-            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.Qr;
+            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.QRCode;
 
             //ローディング表示
             PageManager.Instance.AddLoadingPage();
@@ -1400,7 +1407,7 @@ namespace UiControls
         /// <param name="e"></param>
         private void PhotoImportSelectNFCButton_Click(object sender, RoutedEventArgs e)
         {
-            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.Nfc;
+            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.NFC;
             checkPhotoImportEnable();
         }
 
@@ -1411,7 +1418,7 @@ namespace UiControls
         /// <param name="e"></param>
         private void PhotoImportSelectQRButton_Click(object sender, RoutedEventArgs e)
         {
-            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.Qr;
+            SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.QRCode;
             checkPhotoImportEnable();
         }
 
@@ -1526,7 +1533,7 @@ namespace UiControls
                 // TDL写真取込終了フラグをオフ
                 SmartphoneDirectViewModel.Instance.IsPhotoImportEnd = false;
 
-                if(currentProcessModeForWorker == LinkMode.Nfc)
+                if(currentProcessModeForWorker == LinkMode.NFC)
                 {
                     // NFC QRCode で通知するデータを作成。
                     SSID = SmartphoneDirectViewModel.Instance.SsidText;
@@ -1553,7 +1560,7 @@ namespace UiControls
                         Thread.Sleep(500);
 
                         // NFC設定がOFFの場合はONとする
-                        if (currentProcessModeForWorker== LinkMode.Nfc && QuickSettingViewModel.Instance.NfcStatus == SetLongTimeStatus.Off)
+                        if (currentProcessModeForWorker== LinkMode.NFC && QuickSettingViewModel.Instance.NfcStatus == SetLongTimeStatus.Off)
                         {
                             DeviceControls.QuickSetting.SetNfc(SetLongTimeStatus.On);
                             this.IsForceNfcOn = true;
@@ -1585,7 +1592,7 @@ namespace UiControls
                             OnRaiseConnectErrorEvent(new ConnectErrorEventArgs((int)ConnectErrorEventArgs.ConnectErrorEventType.UNEXPECTED_CONNECT_ERROR, "Exception!!"));
                             return;
                         }
-                        else if (currentProcessModeForWorker == LinkMode.Nfc)
+                        else if (currentProcessModeForWorker == LinkMode.NFC)
                         {
                             // ローディング画面を削除
                             this.Dispatcher.BeginInvoke(new Action(() =>
@@ -2187,14 +2194,12 @@ namespace UiControls
                         {
                             if ((result.HasValue) && (result == -1))
                             {
-                                // MeetingErrorEventType values are cast into a
-                                // ConnectErrorEventArgs here, so the code that is shown depends on
-                                // how the two enums line up.
-                                OnRaiseConnectErrorEvent(new ConnectErrorEventArgs((int)MeetingErrorEventArgs.MeetingErrorEventType.SERVER_CONNECT_ERROR, "Start Meeting Error!!"));
+                                // Shown as SmartphoneDirect_MeetingErrorEvent shows SERVER_CONNECT_ERROR.
+                                OnRaiseConnectErrorEvent(new ConnectErrorEventArgs((int)ConnectErrorEventArgs.ConnectErrorEventType.SOFTAP_START_MEETING_ERROR, "Start Meeting Error!!"));
                             }
                             else if ((result.HasValue) && (result == -2))
                             {
-                                OnRaiseConnectErrorEvent(new ConnectErrorEventArgs((int)MeetingErrorEventArgs.MeetingErrorEventType.SERVER_UNEXPECTED_ERROR, "Start Meeting Error!!"));
+                                OnRaiseConnectErrorEvent(new ConnectErrorEventArgs((int)ConnectErrorEventArgs.ConnectErrorEventType.START_MEETING_ERROR, "Start Meeting Error!!"));
                             }
                         }
                     }
@@ -2265,7 +2270,7 @@ namespace UiControls
         private void PhotoImportStart(LinkMode linkMode, String ipAddress)
         {
             // NFC接続の場合はソフトAPを起動してから取込を開始する
-            if (linkMode == LinkMode.Nfc)
+            if (linkMode == LinkMode.NFC)
             {
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -2505,7 +2510,7 @@ namespace UiControls
                     isError = true;
                 }
             }
-            if (SmartphoneDirectViewModel.Instance.CurrentLinkMode == LinkMode.Nfc)
+            if (SmartphoneDirectViewModel.Instance.CurrentLinkMode == LinkMode.NFC)
             {
                 // NFC リスナまたは会議開始ボタンを有効にする
                 // NFC接続の場合のみ実施
@@ -2591,7 +2596,7 @@ namespace UiControls
                     isError = true;
                 }
 
-                if (SmartphoneDirectViewModel.Instance.CurrentLinkMode == LinkMode.Nfc)
+                if (SmartphoneDirectViewModel.Instance.CurrentLinkMode == LinkMode.NFC)
                 {
                     // NFC リスナまたは会議開始ボタンを有効にする
                     // NFC接続の場合のみ実施

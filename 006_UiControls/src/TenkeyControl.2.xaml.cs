@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 
-using IAWin32UI;
-
 using Logger = log4net.ILog;
 using System.Windows.Controls;
 
@@ -897,9 +895,6 @@ namespace UiControls
         /// </summary>
         private TenkeyImageClass tenkeyBindClass;
 
-
-        // テンキーIMEでキーボードイベント管理ハンドル
-        public IKeyMouseEvent ikey = null;
 
 
         /// <summary>

@@ -143,18 +143,18 @@ namespace UiControls{
         }
 
         private void C1Button_Click(object sender, RoutedEventArgs e){
-	    ime.im.ChangeKeyType(VmControls.KeyType.HIRA);
+	    ime.im.ChangeCharType(VmControls.CharacterType.HIRA);
         }
         private void C2Button_Click(object sender, RoutedEventArgs e){
-	    ime.im.ChangeKeyType(VmControls.KeyType.ZEN_EISUU);
+	    ime.im.ChangeCharType(VmControls.CharacterType.ZEN_EI);
         }
         private void C3Button_Click(object sender, RoutedEventArgs e){
-	    ime.im.ChangeKeyType(VmControls.KeyType.HAN_EISUU);
+	    ime.im.ChangeCharType(VmControls.CharacterType.HAN_EI);
         }
         private void C4Button_Click(object sender, RoutedEventArgs e){
         }
         private void C5Button_Click(object sender, RoutedEventArgs e){
-	    ime.im.ChangeKeyType(VmControls.KeyType.ZEN_KATA);
+	    ime.im.ChangeCharType(VmControls.CharacterType.ZEN_KATA);
         }
         private void S1Button_Click(object sender, RoutedEventArgs e){
 	    VmControls.SharedDatas.Instance.IsMouseClick =true;
@@ -333,8 +333,8 @@ namespace UiControls{
                 {
                     case VmControls.CharacterType.HIRA:
                     case VmControls.CharacterType.ZEN_KATA:
-                    case VmControls.CharacterType.ZEN_EISUU:
-                    case VmControls.CharacterType.ZEN_SUUJI:
+                    case VmControls.CharacterType.ZEN_EI:
+                    case VmControls.CharacterType.ZEN_SU:
                         spaceType = InputManager.InputSpaceType.ZEN;
                         break;
 
@@ -443,7 +443,7 @@ namespace UiControls{
                     }
                     tenkeyBindClass.LoadKeyset(TenkeyImageClass.KeyType.HAN_KATA);
                     break;
-                case VmControls.CharacterType.ZEN_EISUU:
+                case VmControls.CharacterType.ZEN_EI:
                     this.flickDict = DICT_FLICK_ZEN_EI;
                     this.clickDict = DICT_CLICK_ZEN_EI;
                     tenkeyBindClass.LoadKeyset(TenkeyImageClass.KeyType.ZEN_EI);
@@ -453,7 +453,7 @@ namespace UiControls{
                     this.clickDict = DICT_CLICK_HAN_EI;
                     tenkeyBindClass.LoadKeyset(TenkeyImageClass.KeyType.HAN_EI);
                     break;
-                case VmControls.CharacterType.ZEN_SUUJI:
+                case VmControls.CharacterType.ZEN_SU:
                     this.flickDict = DICT_FLICK_ZEN_SU;
                     this.clickDict = DICT_CLICK_ZEN_SU;
                     tenkeyBindClass.LoadKeyset(TenkeyImageClass.KeyType.ZEN_SU);
@@ -648,7 +648,7 @@ namespace UiControls{
                                 (ime.im.charType == VmControls.CharacterType.HIRA ||
                                  ime.im.charType == VmControls.CharacterType.ZEN_KATA ||
                                  ime.im.charType == VmControls.CharacterType.HAN_KATA ||
-                                 ime.im.charType == VmControls.CharacterType.ZEN_EISUU ||
+                                 ime.im.charType == VmControls.CharacterType.ZEN_EI ||
                                  ime.im.charType == VmControls.CharacterType.HAN_EI)) {
                                 string result = "";
                                 string text2 = "";
@@ -793,7 +793,7 @@ namespace UiControls{
                     // through that key's characters instead of inputting a new one. Digit types
                     // never cycle, so each tap is a fresh input.
                     if (this.allowClickToggle && button.Name.Equals(this.prevClickButtonName) &&
-                        ime.im.charType != VmControls.CharacterType.ZEN_SUUJI && 
+                        ime.im.charType != VmControls.CharacterType.ZEN_SU && 
                         ime.im.charType != VmControls.CharacterType.HAN_SU) {
                         if (ime.im.IsDirect()) {
                             if (this.directCandList.Count > this.currentDictIndex) {
@@ -828,7 +828,7 @@ namespace UiControls{
                             // Digit types insert the character and commit it at once. In
                             // single-line mode that commit is an Enter; otherwise, outside direct
                             // mode, it is a confirm.
-                            if (ime.im.charType == VmControls.CharacterType.ZEN_SUUJI || ime.im.charType == VmControls.CharacterType.HAN_SU) {
+                            if (ime.im.charType == VmControls.CharacterType.ZEN_SU || ime.im.charType == VmControls.CharacterType.HAN_SU) {
                                 ime.im.RequestInput(candidateList.ElementAt(this.currentDictIndex), "");
                                 if (ime.im.IsSingleLine()) {
                                     ime.im.RequestEnter(true);
@@ -921,7 +921,7 @@ namespace UiControls{
             {
 
                 bool foc = false;
-                if (ime.im.charType == VmControls.CharacterType.HAN_EI || ime.im.charType == VmControls.CharacterType.ZEN_EISUU)
+                if (ime.im.charType == VmControls.CharacterType.HAN_EI || ime.im.charType == VmControls.CharacterType.ZEN_EI)
                 {
                     if (button.Name.Equals("T10Button") && ime.editorControl.IsEditing(true))
                     {

@@ -18,7 +18,7 @@ namespace UiControls
 	public partial class TenkeyControl : UserControl
 	{
 		private bool Flick_MouseUpSub(Button button, bool isEventSameButton = true) {
-			if (ime.im.charType == CharacterType.JPN_HIRA || ime.im.charType == CharacterType.JPN_KATA_HAN || ime.im.charType == CharacterType.JPN_KATA_FULL) {
+			if (ime.im.charType == CharacterType.HIRA || ime.im.charType == CharacterType.HAN_KATA || ime.im.charType == CharacterType.ZEN_KATA) {
 				if (button.Name.Equals("T10Button")) {
 					// On T10Button in kana modes, a flick other than down edits the letter at the
 					// cursor (left voiced, up small, right semi-voiced), and the flick table is
@@ -104,7 +104,7 @@ namespace UiControls
 						if (!ime.im.IsDirect()) {
 							// In non-direct number modes a flicked digit is confirmed at once and
 							// never stays in composition.
-							if (ime.im.charType == CharacterType.NUM_LARGE || ime.im.charType == CharacterType.NUM_SMALL) {
+							if (ime.im.charType == CharacterType.ZEN_SU || ime.im.charType == CharacterType.HAN_SU) {
 								ime.im.RequestConfirm(null);
 							}
 						}
@@ -414,31 +414,31 @@ namespace UiControls
 			}
 			// Only single characters are looked up, except in half-width katakana, where a voiced
 			// letter is two characters.
-			if (target.Length != 1 && ime.im.charType != CharacterType.JPN_KATA_HAN) {
+			if (target.Length != 1 && ime.im.charType != CharacterType.HAN_KATA) {
 				return;
 			}
 			switch (ime.im.charType) {
-				case CharacterType.JPN_HIRA: {
+				case CharacterType.HIRA: {
 					this.seionDict = DICT_SEION_HIRA;
 					this.henkanDict = DICT_SEIONDAKUON_JP_TYPE;
 					break;
 				}
-				case CharacterType.JPN_KATA_FULL: {
+				case CharacterType.ZEN_KATA: {
 					this.seionDict = DICT_SEION_ZEN_KATA;
 					this.henkanDict = DICT_SEIONDAKUON_JP_TYPE;
 					break;
 				}
-				case CharacterType.JPN_KATA_HAN: {
+				case CharacterType.HAN_KATA: {
 					this.seionDict = DICT_SEION_HAN_KATA;
 					this.henkanDict = DICT_SEIONDAKUON_JP_TYPE;
 					break;
 				}
-				case CharacterType.ENG_LARGE: {
+				case CharacterType.ZEN_EI: {
 					this.seionDict = DICT_SEION_ZEN_EI;
 					this.henkanDict = DICT_SEIONDAKUON_EI_TYPE;
 					break;
 				}
-				case CharacterType.ENG_SMALL: {
+				case CharacterType.HAN_EI: {
 					this.seionDict = DICT_SEION_HAN_EI;
 					this.henkanDict = DICT_SEIONDAKUON_EI_TYPE;
 					break;
@@ -480,12 +480,12 @@ namespace UiControls
 				}
 			}
 			switch (ime.im.charType) {
-				case CharacterType.JPN_KATA_FULL:
-				case CharacterType.JPN_KATA_HAN:
-				case CharacterType.ENG_LARGE:
-				case CharacterType.ENG_SMALL:
-				case CharacterType.NUM_LARGE:
-				case CharacterType.NUM_SMALL:
+				case CharacterType.ZEN_KATA:
+				case CharacterType.HAN_KATA:
+				case CharacterType.ZEN_EI:
+				case CharacterType.HAN_EI:
+				case CharacterType.ZEN_SU:
+				case CharacterType.HAN_SU:
 					tenkeyBindClass.SetSpaceMode(TenkeyImageClass.SpaceMode.SPACE);
 					break;
 				default: {
@@ -626,8 +626,8 @@ namespace UiControls
 			// Number modes keep no selection highlight while the timer runs.
 			switch ( ime.im.charType )
 			{
-			case CharacterType.NUM_LARGE :
-			case CharacterType.NUM_SMALL :
+			case CharacterType.ZEN_SU :
+			case CharacterType.HAN_SU :
 				break ;
 			default :
 				ime.editorControl.backCanvasManager.Selection( true ) ;

@@ -248,7 +248,7 @@ namespace UiControls
                 {
                     DrawingData data = new DrawingData();
                     data.isHighlight = isHighlight;
-                    data.isYosoku = this.ime.im.spaceType == VmControls.InputManager.SpaceType.YOSOKU;
+                    data.isYosoku = this.ime.im.spaceType == InputManager.SpaceType.YOSOKU;
                     this.drawTimer.Tag = data;
                     this.drawTimer.Start();
                 }
@@ -321,7 +321,7 @@ namespace UiControls
             else
             {
                 int portaitWidth = (int)PageManager.Instance.portaitLayoutUserControl.Width;
-                if (this.ime.im.inputMode == VmControls.InputManager.InputMode.SINGLE)
+                if (this.ime.im.inputMode == InputManager.InputMode.SINGLE)
                 {
                     width = 640;
                 }
@@ -332,7 +332,7 @@ namespace UiControls
                 height = 806;
             }
 
-            if (this.ime.im.inputMode == VmControls.InputManager.InputMode.SINGLE)
+            if (this.ime.im.inputMode == InputManager.InputMode.SINGLE)
             {
                 this.editor.Padding = new Thickness(40.0, 0.0, 40.0, 0.0);
             }
@@ -581,7 +581,7 @@ namespace UiControls
 
         public void RefreshDataContext()
         {
-            this.DataContext = new a<int>(50);
+            this.DataContext = new { FontSize = 50 };
         }
 
         /// <summary>
@@ -609,9 +609,9 @@ namespace UiControls
             {
                 switch (this.ime.im.inputMode)
                 {
-                    case VmControls.InputManager.InputMode.SINGLE:
+                    case InputManager.InputMode.SINGLE:
                         break;
-                    case VmControls.InputManager.InputMode.EDIT:
+                    case InputManager.InputMode.EDIT:
                         // In EDIT mode a confirm with nothing pending inserts a bare carriage
                         // return as the line break. Copy and Paste convert between this and CRLF.
                         this.editorBack.Text = this.Insert(this.GetCursorIndex(false), "\r");

@@ -73,11 +73,11 @@ namespace DeviceControls
 		{
 			if(StartupApi.IsOceans())
 			{
-				Process.Start(MANUAL_PAGE_OCEANS);
+				Process.Start(new ProcessStartInfo(MANUAL_PAGE_OCEANS) { UseShellExecute = true });
 			}
 			else
 			{
-				Process.Start(MANUAL_PAGE_SN1);
+				Process.Start(new ProcessStartInfo(MANUAL_PAGE_SN1) { UseShellExecute = true });
 			}
 		}
 
@@ -88,11 +88,11 @@ namespace DeviceControls
 		{
 			if(StartupApi.IsOceans())
 			{
-				Process.Start(REGISTRATION_PAGE_OCEANS);
+				Process.Start(new ProcessStartInfo(REGISTRATION_PAGE_OCEANS) { UseShellExecute = true });
 			}
 			else
 			{
-				Process.Start(REGISTRATION_PAGE_SN1);
+				Process.Start(new ProcessStartInfo(REGISTRATION_PAGE_SN1) { UseShellExecute = true });
 			}
 		}
 
@@ -103,11 +103,11 @@ namespace DeviceControls
 		{
 			if(StartupApi.IsOceans())
 			{
-				Process.Start(UPDATE_PAGE_OCEANS);
+				Process.Start(new ProcessStartInfo(UPDATE_PAGE_OCEANS) { UseShellExecute = true });
 			}
 			else
 			{
-				Process.Start(UPDATE_PAGE_SN1);
+				Process.Start(new ProcessStartInfo(UPDATE_PAGE_SN1) { UseShellExecute = true });
 			}
 		}
 
