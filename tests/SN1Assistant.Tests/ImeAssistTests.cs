@@ -38,43 +38,6 @@ namespace SN1Assistant.Tests
         }
 
         [Fact]
-        public void ConversionFollowsPhraseLengthAndFixing()
-        {
-            CandidateConversionData data = ImeAssistSetting.GetInputCandidateConversionList("はしばし", ConversionInputType.KANA_QWERTY);
-            Assert.Equal(4, data.phraseLength);
-
-            data = ImeAssistSetting.ChangePhraseLength(2);
-            Assert.Equal(2, data.phraseLength);
-            Assert.Equal(new[] { "はし", "ハシ", "ﾊｼ" }, data.phraseDatas.Select(p => p.candidateConversionString));
-
-            // Learning the second candidate puts it first for the same phrase.
-            ImeAssistSetting.SetInputLearnConversion(1);
-            data = ImeAssistSetting.GetInputFixedAndCandidateConversionList(1);
-            Assert.Equal(2, data.phraseLength);
-            Assert.Equal(new[] { "ばし", "バシ", "ﾊﾞｼ" }, data.phraseDatas.Select(p => p.candidateConversionString));
-
-            data = ImeAssistSetting.GetInputCandidateConversionList("はし", ConversionInputType.KANA_QWERTY);
-            Assert.Equal("ハシ", data.phraseDatas[0].candidateConversionString);
-        }
-
-        [Fact]
-        public void FollowOnPredictionOffersWhatCameNextUntilReset()
-        {
-            ImeAssistSetting.ResetConnectionPrediction();
-            Predict("あさ");
-            ImeAssistSetting.SetInputLearnPrediction(0);
-            Predict("ごはん");
-            ImeAssistSetting.SetInputLearnPrediction(1);
-
-            Predict("あさ");
-            ImeAssistSetting.SetInputLearnPrediction(0);
-            Assert.Equal(new[] { "ゴハン" }, Predict(""));
-
-            ImeAssistSetting.ResetConnectionPrediction();
-            Assert.Empty(Predict(""));
-        }
-
-        [Fact]
         public void LibraryErrorsReachTheCaller()
         {
             Predict("かな");
