@@ -16,7 +16,11 @@ namespace UiControls
         {
             InitializeComponent();
 
-            // StartupApi.ReadDeviceStatus read the saved values into the view model.
+            string savedValue;
+            SmartphoneDirect.GetValue("SSID", out savedValue, string.Empty);
+            SmartphoneDirectViewModel.Instance.SsidText = savedValue;
+            SmartphoneDirect.GetValue("KEY", out savedValue, string.Empty);
+            SmartphoneDirectViewModel.Instance.SecurityKeyText = savedValue;
             KeyPasswordBox.Password = SmartphoneDirectViewModel.Instance.SecurityKeyText;
             DataContext = SmartphoneDirectViewModel.Instance;
         }
