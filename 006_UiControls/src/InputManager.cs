@@ -546,7 +546,7 @@ namespace UiControls {
         }
 
         public void ChangeCharType(CharacterType charId) {
-            // This holds true for every previous type except HAN_EN, so it is set even when the
+            // This holds true for every previous type except HAN_EI, so it is set even when the
             // previous type was a full-width or katakana mode.
             this.isPrevModeHira = (this.charType == CharacterType.HAN_EI) ? false : true;
             this.charType = charId;
@@ -645,7 +645,7 @@ namespace UiControls {
                         DeviceControls.WinAPI.sendTextInput(str);
                     }
                     // Consecutive spaces are counted. Prediction is cleared after one space, or
-                    // after two in HAN_EN. For example, in HAN_EN the first space keeps the
+                    // after two in HAN_EI. For example, in HAN_EI the first space keeps the
                     // candidates and the second clears them.
                     int replaceLength = 1;
                     if (ime.im.charType == CharacterType.HAN_EI) {
@@ -668,7 +668,7 @@ namespace UiControls {
                 return false;
             }
             // The first character after a reset switches the space key to prediction mode for kana
-            // and HAN_EN. Full-width alphanumerics keep the plain-space mode.
+            // and HAN_EI. Full-width alphanumerics keep the plain-space mode.
             if (isFirst) {
                 // 先頭の場合は、予測インプットモードで開始する
                 if (ime.im.charType == CharacterType.HIRA ||

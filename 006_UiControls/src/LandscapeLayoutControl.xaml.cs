@@ -299,7 +299,7 @@ namespace UiControls
 
         public void AddSubPage(Control control)
         {
-            AddPage(SubPageGrid, control);
+            AddPage(SubPageGrid, SubPageGrid, control);
         }
 
         /// <summary>
@@ -307,17 +307,17 @@ namespace UiControls
         /// </summary>
         public void RemoveSubPage(Control control)
         {
-            RemovePage(control);
+            RemovePage(SubPageGrid, LargeSubPageGrid, control);
         }
 
         public void AddLargeSubPage(Control control)
         {
-            AddPage(LargeSubPageGrid, control);
+            AddPage(SubPageGrid, LargeSubPageGrid, control);
         }
 
         public void RemoveLargeSubPage(Control control)
         {
-            RemovePage(control);
+            RemovePage(SubPageGrid, LargeSubPageGrid, control);
         }
 
         /// <summary>
@@ -344,10 +344,13 @@ namespace UiControls
         private void RemoveSubPages()
         {
             SubPageGrid.Children.Clear();
-            UpdateSubPageState();
+            UpdateSubPageState(SubPageGrid);
         }
 
-        private void AddPage(Grid layer, Control control)
+        /// <summary>
+        /// The page stack of both layouts: PortraitLayoutUserControl uses these three as well.
+        /// </summary>
+        internal static void AddPage(Grid subPageGrid, Grid layer, Control control)
         {
             Panel parent = control.Parent as Panel;
             if (parent != null)
@@ -355,31 +358,31 @@ namespace UiControls
                 parent.Children.Remove(control);
             }
             layer.Children.Add(control);
-            UpdateSubPageState();
+            UpdateSubPageState(subPageGrid);
         }
 
-        private void RemovePage(Control control)
+        internal static void RemovePage(Grid subPageGrid, Grid largeSubPageGrid, Control control)
         {
             if (control == null)
             {
                 return;
             }
-            if (SubPageGrid.Children.Contains(control))
+            if (subPageGrid.Children.Contains(control))
             {
-                SubPageGrid.Children.Remove(control);
+                subPageGrid.Children.Remove(control);
             }
-            else if (LargeSubPageGrid.Children.Contains(control))
+            else if (largeSubPageGrid.Children.Contains(control))
             {
-                LargeSubPageGrid.Children.Remove(control);
+                largeSubPageGrid.Children.Remove(control);
             }
-            UpdateSubPageState();
+            UpdateSubPageState(subPageGrid);
         }
 
-        private void UpdateSubPageState()
+        internal static void UpdateSubPageState(Grid subPageGrid)
         {
-            int count = SubPageGrid.Children.Count;
+            int count = subPageGrid.Children.Count;
             PageChangeViewModel.Instance.SubPageVisibility = (count > 0) ? Visibility.Visible : Visibility.Hidden;
-            PageChangeViewModel.Instance.SubPageControl = (count > 0) ? SubPageGrid.Children[count - 1] as ContentControl : null;
+            PageChangeViewModel.Instance.SubPageControl = (count > 0) ? subPageGrid.Children[count - 1] as ContentControl : null;
         }
 
         #endregion
@@ -388,7 +391,7 @@ namespace UiControls
 
         public void AddImePage(ImeAssistControl control)
         {
-            AddPage(ImeGrid, control);
+            AddPage(SubPageGrid, ImeGrid, control);
             ImeGrid.Visibility = Visibility.Visible;
         }
 

@@ -19,65 +19,30 @@ namespace UiControls
 
         public void AddSubPage(Control control)
         {
-            AddPage(SubPageGrid, control);
-        }
-
-        public void RemoveSubPage(Control control)
-        {
-            RemovePage(control);
-        }
-
-        public void AddLargeSubPage2(Control control)
-        {
-            AddPage(LargeSubPageGrid, control);
-        }
-
-        public void RemoveLargeSubPage2(Control control)
-        {
-            RemovePage(control);
-        }
-
-        private void AddPage(Grid layer, Control control)
-        {
-            Panel parent = control.Parent as Panel;
-            if (parent != null)
-            {
-                parent.Children.Remove(control);
-            }
-            layer.Children.Add(control);
-            UpdateSubPageState();
+            LandscapeLayoutControl.AddPage(SubPageGrid, SubPageGrid, control);
         }
 
         /// <summary>
         /// Removes the page from whichever layer holds it.
         /// </summary>
-        private void RemovePage(Control control)
+        public void RemoveSubPage(Control control)
         {
-            if (control == null)
-            {
-                return;
-            }
-            if (SubPageGrid.Children.Contains(control))
-            {
-                SubPageGrid.Children.Remove(control);
-            }
-            else if (LargeSubPageGrid.Children.Contains(control))
-            {
-                LargeSubPageGrid.Children.Remove(control);
-            }
-            UpdateSubPageState();
+            LandscapeLayoutControl.RemovePage(SubPageGrid, LargeSubPageGrid, control);
         }
 
-        private void UpdateSubPageState()
+        public void AddLargeSubPage2(Control control)
         {
-            int count = SubPageGrid.Children.Count;
-            PageChangeViewModel.Instance.SubPageVisibility = (count > 0) ? Visibility.Visible : Visibility.Hidden;
-            PageChangeViewModel.Instance.SubPageControl = (count > 0) ? SubPageGrid.Children[count - 1] as ContentControl : null;
+            LandscapeLayoutControl.AddPage(SubPageGrid, LargeSubPageGrid, control);
+        }
+
+        public void RemoveLargeSubPage2(Control control)
+        {
+            LandscapeLayoutControl.RemovePage(SubPageGrid, LargeSubPageGrid, control);
         }
 
         public void AddImePage(ImeAssistControl control)
         {
-            AddPage(ImeGrid, control);
+            LandscapeLayoutControl.AddPage(SubPageGrid, ImeGrid, control);
             ImeGrid.Visibility = Visibility.Visible;
         }
 
@@ -105,7 +70,7 @@ namespace UiControls
         public void SetSceneToggleButton()
         {
             SubPageGrid.Children.Clear();
-            UpdateSubPageState();
+            LandscapeLayoutControl.UpdateSubPageState(SubPageGrid);
         }
 
         public void ImeAssistantStart()

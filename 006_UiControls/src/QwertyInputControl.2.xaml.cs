@@ -104,7 +104,7 @@ namespace UiControls
 
         /// <summary>
         /// Picks the key dictionary for the character type and shift state, then rebinds the key
-        /// grid. ONCE and ALWAYS both select the shifted set. An unlisted type such as NONE leaves
+        /// grid. ONCE and ALWAYS both select the shifted set. An unlisted type such as RESTORE leaves
         /// qwertyDict as it was.
         /// </summary>
         public void SetCharType(CharacterType charType, SHIFT_MODE shiftMode = SHIFT_MODE.NORMAL)
@@ -173,7 +173,7 @@ namespace UiControls
 
             //QWERTYキー
             this.QwertyKeyGrid.DataContext = null;
-            // NONE reloads the current dictionary without switching the character type, so only
+            // RESTORE reloads the current dictionary without switching the character type, so only
             // the faces that depend on state change.
             qwertyBindClass.LoadKeyset(qwertyDict, CharacterType.RESTORE);
             this.QwertyKeyGrid.DataContext = qwertyBindClass;

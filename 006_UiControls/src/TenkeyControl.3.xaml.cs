@@ -955,6 +955,7 @@ namespace UiControls{
                 int place = this.BUTTON_PLACE_INDEX[button.Name];
                 ime.flickControl.Show(place, FlickControl.FLICK_TYPE.CHAR, foc);
                 ime.flickControl.SetHighlight(FlickControl.DIRECTION.CENTER);
+                this.currentFlickDirection = FlickControl.DIRECTION.CENTER;
             }
         }
 

@@ -9,12 +9,10 @@ namespace System.Windows.Ink
     /// </summary>
     public class CustomRecognizerNode
     {
-        internal readonly Guid RecognizerId;
         internal readonly List<Stroke> Strokes = new List<Stroke>();
 
-        internal CustomRecognizerNode(Guid recognizerId)
+        internal CustomRecognizerNode()
         {
-            RecognizerId = recognizerId;
         }
     }
 }

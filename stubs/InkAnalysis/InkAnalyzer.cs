@@ -36,7 +36,7 @@ namespace System.Windows.Ink
 
         public CustomRecognizerNode CreateCustomRecognizer(Guid recognizerId)
         {
-            CustomRecognizerNode node = new CustomRecognizerNode(recognizerId);
+            CustomRecognizerNode node = new CustomRecognizerNode();
             recognizers.Add(node);
             return node;
         }

@@ -94,8 +94,18 @@ namespace SN1Assistant.Tests
                 Assert.Equal("test office", loaded.NetworkProfileName);
                 Assert.Equal("192.0.2.10", loaded.Ipv4Addr1);
                 Assert.Equal("proxy.example:8080", loaded.ProxyAddr);
-                // The recommended-scene check names the scene types whose profiles use the SSID.
-                Assert.Equal(new List<string> { "ミーティング" }, NetworkProfileManager.Instance.GetSceneTypes("test-ssid"));
+                // The recommended-scene check names the scene types whose profiles use the SSID;
+                // a profile without a scene type names none.
+                var untyped = new NetworkProfileData { NetworkProfileId = -1, NetworkProfileName = "test untyped", AdapterTypeId = 1, SsidName = "test-ssid" };
+                Assert.True(NetworkProfileManager.Instance.AddProfile(untyped));
+                try
+                {
+                    Assert.Equal(new List<string> { "ミーティング" }, NetworkProfileManager.Instance.GetSceneTypes("test-ssid"));
+                }
+                finally
+                {
+                    NetworkProfileManager.Instance.DeleteProfile(untyped.NetworkProfileId);
+                }
             }
             finally
             {

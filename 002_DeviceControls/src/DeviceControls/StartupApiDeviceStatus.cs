@@ -43,7 +43,7 @@ namespace DeviceControls
             {
                 shared.BrightnessDataList.Add(new LightData { LightId = i + 1, LightName = lightNames[i] });
             }
-            string[] backlightNames = { "10秒", "30秒", "1分", "3分", "5分" };
+            string[] backlightNames = { "1分", "5分", "15分", "1時間", "なし" };
             for (int i = 0; i < backlightNames.Length; i++)
             {
                 shared.BacklightTimeDataList.Add(new BacklightTimeData { backlightTimeDataId = i + 1, backlightTimeDataName = backlightNames[i] });

@@ -55,7 +55,6 @@ namespace IcsMgr
 	{
 		// IEnumVARIANT of INetConnection
 		object _NewEnum { [return: MarshalAs(UnmanagedType.IUnknown)] get; }
-		int Count { get; }
 	}
 
 	[ComImport]

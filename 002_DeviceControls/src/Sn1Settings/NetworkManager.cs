@@ -1271,7 +1271,7 @@ namespace Sn1Settings
                 // A "<local>" entry that is already set is kept even when the new list omits it.
                 if (currstr.Contains("<local>") && !setval.Contains("<local>"))
                 {
-                    setval += "<local>";
+                    setval += (setval == "") ? "<local>" : ";<local>";
                 }
 
                 ProxySettingRegKey.SetValue(

@@ -557,6 +557,7 @@ namespace Sn1Settings
                 foreach (var profile in profiles)
                 {
                     var data = sceneTypes.Find(x => x.SceneTypeId.ToString() == profile.SceneTypeId);
+                    if (null == data) continue;    // no scene type chosen for the profile
 
                     var tmpName = data.SceneTypeName;
                     // Names are kept unique, so several profiles on one SSID with the same scene
