@@ -71,12 +71,10 @@ namespace UiControls
 
         private void LearnResetButton_Click(object sender, RoutedEventArgs e)
         {
-            var messageBox = new MessageBoxControl();
-            messageBox.SetText(LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM_TITLE,
-                               LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM);
             // The box removes itself on OK; this handler only resets the learning.
-            messageBox.OkButton.Click += (s, args) => ImeAssistSetting.ResetConnectionPrediction();
-            PageManager.Instance.AddSubPage(messageBox);
+            MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM_TITLE,
+                                            LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM,
+                                            ImeAssistSetting.ResetConnectionPrediction);
         }
 
         private void BackPageButton_Click(object sender, RoutedEventArgs e)

@@ -16,6 +16,24 @@ namespace UiControls
         }
 
         /// <summary>
+        /// Shows a box on the sub page stack; onOk runs on OK, and without it only OK is shown.
+        /// </summary>
+        public static void ShowOnSubPage(string title, string text, Action onOk)
+        {
+            var messageBox = new MessageBoxControl();
+            messageBox.SetText(title, text);
+            if (onOk != null)
+            {
+                messageBox.OkButton.Click += (s, args) => onOk();
+            }
+            else
+            {
+                messageBox.CancelButton.Visibility = Visibility.Collapsed;
+            }
+            PageManager.Instance.AddSubPage(messageBox);
+        }
+
+        /// <summary>
         /// Sets only the message body; the title and checkbox text keep whatever an earlier call
         /// left in them.
         /// </summary>

@@ -111,7 +111,7 @@ namespace UiControls
             {
                 return;
             }
-            ShowMessage(LanguageResources.Properties.Resources.MSG_PRF_DELETE_CONFIRM_TITLE,
+            MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_PRF_DELETE_CONFIRM_TITLE,
                         LanguageResources.Properties.Resources.MSG_NETWORK_PRF_DELETE_CONFIRM,
                         () =>
                         {
@@ -132,12 +132,12 @@ namespace UiControls
             }
             if (!NetworkProfileManager.Instance.AddProfile(profile))
             {
-                ShowMessage(LanguageResources.Properties.Resources.MSG_PROFILE_REGIST_MAX_COUNT_TITLE,
+                MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_PROFILE_REGIST_MAX_COUNT_TITLE,
                             LanguageResources.Properties.Resources.MSG_PROFILE_REGIST_MAX_COUNT, null);
                 return;
             }
             RefreshProfiles();
-            ShowMessage(LanguageResources.Properties.Resources.MSG_NETWORK_SETTING_APPLY_TITLE,
+            MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_NETWORK_SETTING_APPLY_TITLE,
                         LanguageResources.Properties.Resources.MSG_NETWORK_SETTING_APPLY,
                         () => ApplyProfile(profile.NetworkProfileId));
         }
@@ -151,7 +151,7 @@ namespace UiControls
             }
             catch (Exception)
             {
-                ShowMessage(LanguageResources.Properties.Resources.MSG_NETWORK_ERROR_ALERT_TITLE,
+                MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_NETWORK_ERROR_ALERT_TITLE,
                             LanguageResources.Properties.Resources.MSG_NETWORK_ERROR_ALERT, null);
             }
             finally
@@ -164,24 +164,6 @@ namespace UiControls
         {
             ProfileListBox.SelectedItem = null;
             EditProfile(null);
-        }
-
-        /// <summary>
-        /// Message box on the sub page stack; onOk runs on OK, and without it only OK is shown.
-        /// </summary>
-        private void ShowMessage(string title, string text, Action onOk)
-        {
-            var messageBox = new MessageBoxControl();
-            messageBox.SetText(title, text);
-            if (onOk != null)
-            {
-                messageBox.OkButton.Click += (s, args) => onOk();
-            }
-            else
-            {
-                messageBox.CancelButton.Visibility = Visibility.Collapsed;
-            }
-            PageManager.Instance.AddSubPage(messageBox);
         }
 
         private void BackPageButton_Click(object sender, RoutedEventArgs e)

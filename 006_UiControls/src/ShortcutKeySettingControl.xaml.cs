@@ -73,7 +73,7 @@ namespace UiControls
             int sheetId = Enumerable.Range(1, MAX_SHEET_ID).FirstOrDefault(id => !sheets.Exists(x => x.SheetId == id));
             if (sheetId == 0)
             {
-                ShowMessage(LanguageResources.Properties.Resources.MSG_SHEET_REGIST_MAX_COUNT_TITLE,
+                MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_SHEET_REGIST_MAX_COUNT_TITLE,
                             LanguageResources.Properties.Resources.MSG_SHEET_REGIST_MAX_COUNT, null);
                 return;
             }
@@ -88,7 +88,7 @@ namespace UiControls
             {
                 return;
             }
-            ShowMessage(LanguageResources.Properties.Resources.MSG_SHEET_DELETE_CONFIRM_TITLE,
+            MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_SHEET_DELETE_CONFIRM_TITLE,
                         LanguageResources.Properties.Resources.MSG_SHEET_DELETE_CONFIRM_DESCRIPTION,
                         () =>
                         {
@@ -99,7 +99,7 @@ namespace UiControls
 
         private void ResetButton_Click(object sender, RoutedEventArgs e)
         {
-            ShowMessage(LanguageResources.Properties.Resources.MSG_SHORTCUTKEY_INIT_CONFIRM_TITLE,
+            MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_SHORTCUTKEY_INIT_CONFIRM_TITLE,
                         LanguageResources.Properties.Resources.MSG_SHORTCUTKEY_INIT_CONFIRM,
                         () =>
                         {
@@ -139,24 +139,6 @@ namespace UiControls
             data.KeyCode = KeyInterop.VirtualKeyFromKey(key);
             textBox.Text = key.ToString();
             e.Handled = true;
-        }
-
-        /// <summary>
-        /// Message box on the sub page stack; onOk runs on OK, and without it only OK is shown.
-        /// </summary>
-        private void ShowMessage(string title, string text, Action onOk)
-        {
-            var messageBox = new MessageBoxControl();
-            messageBox.SetText(title, text);
-            if (onOk != null)
-            {
-                messageBox.OkButton.Click += (s, args) => onOk();
-            }
-            else
-            {
-                messageBox.CancelButton.Visibility = Visibility.Collapsed;
-            }
-            PageManager.Instance.AddSubPage(messageBox);
         }
 
         private void BackPageButton_Click(object sender, RoutedEventArgs e)
