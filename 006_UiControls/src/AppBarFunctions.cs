@@ -317,8 +317,7 @@ namespace UiControls
                                                           (int)Math.Ceiling(workingArea.Height / ratio_y));
             }
 
-            // Both branches are currently identical, so DisplayPosition has no effect on the
-            // rectangle.
+            // The bar's rectangle lies on the panel's side of the working area.
             if (EnvironmentSettingModelView.Instance.DisplayPosition == 1)
             {
                 abd.rc.left = workingArea.Left;
@@ -333,8 +332,8 @@ namespace UiControls
             }
             else
             {
-                abd.rc.left = workingArea.Left;
-                abd.rc.right += abd.rc.left;
+                abd.rc.left = workingArea.Right - abd.rc.right;
+                abd.rc.right = workingArea.Right;
 
                 if (abd.rc.right > workingArea.Right)
                 {

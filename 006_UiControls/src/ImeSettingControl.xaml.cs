@@ -8,7 +8,7 @@ namespace UiControls
 {
     /// <summary>
     /// Smart text input settings page over ImeAssistViewModel. The learning reset goes to
-    /// ImeAssistSetting.ResetConnectionPrediction after a confirmation.
+    /// ImeAssistSetting.ResetLearning after a confirmation.
     /// </summary>
     public partial class ImeSettingControl : UserControl
     {
@@ -74,7 +74,7 @@ namespace UiControls
             // The box removes itself on OK; this handler only resets the learning.
             MessageBoxControl.ShowOnSubPage(LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM_TITLE,
                                             LanguageResources.Properties.Resources.MSG_IME_LEARN_RESET_CONFIRM,
-                                            ImeAssistSetting.ResetConnectionPrediction);
+                                            ImeAssistSetting.ResetLearning);
         }
 
         private void BackPageButton_Click(object sender, RoutedEventArgs e)

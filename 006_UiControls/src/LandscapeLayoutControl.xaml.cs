@@ -321,14 +321,14 @@ namespace UiControls
         }
 
         /// <summary>
-        /// Ends the input assist and removes every sub page and large page; the loading overlays
+        /// Ends the input assist (undocking the panel) and removes every sub page and large page; the loading overlays
         /// stay, as PageManager counts them.
         /// </summary>
         public void RemoveAllSubPage()
         {
             if (PageManager.Instance.IsImeAssistStart)
             {
-                PageManager.Instance.RemoveImePage();
+                PageManager.Instance.RemoveImePageNoAnimation();
             }
             RemoveSubPages();
             for (int i = LargeSubPageGrid.Children.Count - 1; i >= 0; i--)
@@ -421,22 +421,36 @@ namespace UiControls
         }
 
         /// <summary>
-        /// Opens the input assist as the panel comes up (smart text input on a hidden panel).
+        /// Opens the input assist for the application in front as the panel comes up (smart text
+        /// input on a hidden panel). The panel is shown without activation and docked, so the pads
+        /// type into that application.
         /// </summary>
         public void StartShowIme(bool isDictionaryOpen)
         {
-            PageManager.Instance.AddDirectImePage(isDictionaryOpen);
-            PageManager.Instance.setWindowSize();
+            PageManager.Instance.AddImeNoAnimation(isDictionaryOpen);
+            PageManager.Instance.SetWindowNoActive();
+            PageManager.Instance.MainWindow.ShowActivated = false;
             PageManager.Instance.MainWindow.Visibility = Visibility.Visible;
-            PageManager.Instance.sizeObserverTimer.Start();
+            DockImePanel();
         }
 
         /// <summary>
-        /// Opens the input assist on the panel already shown.
+        /// Opens the input assist for the application in front on the panel already shown.
         /// </summary>
         public void ImeAssistantStart()
         {
-            PageManager.Instance.AddDirectImePage();
+            PageManager.Instance.AddImeNoAnimation();
+            PageManager.Instance.SetWindowNoActive();
+            DockImePanel();
+        }
+
+        /// <summary>
+        /// Docks the panel as an app bar on its side (DisplayPosition 1 left, else right); the app
+        /// bar takes no activation. RemoveImePageNoAnimation undocks it.
+        /// </summary>
+        private static void DockImePanel()
+        {
+            AppBarFunctions.SetAppBar(PageManager.Instance.MainWindow, (EnvironmentSettingModelView.Instance.DisplayPosition == 1) ? ABEdge.Left : ABEdge.Right);
             PageManager.Instance.setWindowSize();
             PageManager.Instance.sizeObserverTimer.Start();
         }

@@ -499,6 +499,10 @@ namespace UiControls
             {
                 AppBarFunctions.SetAppBar(Instance.MainWindow, ABEdge.None);
             }
+            if (IsWindowNoActive())
+            {
+                ReleaseWindowNoActive();
+            }
 
             if (IsLandscapeLayout)
             {                

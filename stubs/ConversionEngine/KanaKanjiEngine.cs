@@ -197,6 +197,18 @@ namespace ConversionEngine
             }
         }
 
+        // Forgets every learned word and what followed it; the learning outlives a close, so this also succeeds while closed.
+        public static int ResetLearning()
+        {
+            lock (sync)
+            {
+                learned.Clear();
+                following.Clear();
+                lastWord = null;
+                return OK;
+            }
+        }
+
         public static int LearnPrediction(int index)
         {
             lock (sync)

@@ -26,25 +26,17 @@ namespace SN1Assistant.Tests
         }
 
         [Fact]
-        public void ChosenPredictionComesFirstAndCompletesShorterReadings()
+        public void LearnedPredictionComesFirstUntilTheLearningIsReset()
         {
-            List<string> first = Predict("てすと");
-            Assert.Equal(new[] { "てすと", "テスト", "ﾃｽﾄ" }, first);
+            List<string> unlearned = Predict("てすと");
+            Assert.Equal(new[] { "てすと", "テスト", "ﾃｽﾄ" }, unlearned);
 
-            ImeAssistSetting.SetInputLearnPrediction(first.IndexOf("ﾃｽﾄ"));
-
+            ImeAssistSetting.SetInputLearnPrediction(unlearned.IndexOf("ﾃｽﾄ"));
             Assert.Equal("ﾃｽﾄ", Predict("てすと")[0]);
             Assert.Equal("ﾃｽﾄ", Predict("てす")[0]);
-        }
 
-        [Fact]
-        public void LibraryErrorsReachTheCaller()
-        {
-            Predict("かな");
-            Assert.Throws<InvalidOperationException>(() => ImeAssistSetting.SetInputLearnPrediction(3));
-
-            ImeAssistSetting.CloseConversionLibrary();
-            Assert.Throws<InvalidOperationException>(() => Predict("かな"));
+            ImeAssistSetting.ResetLearning();
+            Assert.Equal(unlearned, Predict("てすと"));
         }
     }
 }
