@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ServiceModel.Syndication;
 using System.Diagnostics;
 using System.Xml;
@@ -122,18 +123,20 @@ namespace DeviceControls
 		/// <summary>
 		/// ソフトウェア/BIOS更新があるかどうかを返す
 		/// </summary>
+		/// <param name="updaters"> The titles of the newer feed items, in feed order </param>
 		/// <returns> 新バージョンの有無を表すブール値 </returns>
-		public static bool IsProductUpdateExists()
+		public static bool IsProductUpdateExists(out List<string> updaters)
 		{
+			updaters = new List<string>();
 			if(StartupApi.IsOceans())
 			{
 				return false;
 			}
 
 			string url = UPDATE_RSS_SN1;
-			// The UpdaterSiteUrl value under the Updater key can override the feed address;
-			// UPDATE_RSS_SN1 is passed as the default.
-			Sn1Settings.Parameters.GetValue("Updater", "UpdaterSiteUrl", out url, UPDATE_RSS_SN1);
+			// The UpdaterSiteUrl setting can override the feed address; UPDATE_RSS_SN1 is passed
+			// as the default.
+			Sn1Settings.Parameters.GetValue("UpdaterSiteUrl", "", out url, UPDATE_RSS_SN1);
 
 			// An empty address turns the update check off.
 			if(string.IsNullOrEmpty(url))
@@ -145,7 +148,7 @@ namespace DeviceControls
 			using(RegistryKey baseKey64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
 			{
 				// Any network, XML or feed error is only written to the console, and the check
-				// then reports no update.
+				// then reports only the items found before the error.
 				try
 				{
 					using(XmlReader reader = XmlReader.Create(url))
@@ -172,7 +175,7 @@ namespace DeviceControls
 							if(version.StartsWith("BIOS", true, null))
 							{
 								if(ExistsNewerBios(content.Text))
-									return true;
+									updaters.Add(name);
 
 								continue;
 							}
@@ -185,13 +188,13 @@ namespace DeviceControls
 									// Software that is not installed counts as an update only when
 									// the summary starts with "NEW".
 									if(version.StartsWith("NEW", true, null))
-										return true;
+										updaters.Add(name);
 
 									continue;
 								}
 
 								if(ExistsNewerSoftware(content.Text, subkey))
-									return true;
+									updaters.Add(name);
 							}
 						}
 					}
@@ -202,7 +205,7 @@ namespace DeviceControls
 				}
 			}
 
-			return false;
+			return updaters.Count > 0;
 		}
 
 		/// <summary>

@@ -86,8 +86,19 @@ namespace DeviceControls
                 info.SerialNumber = environment.SerialNumber = system.SerialNumber;
                 info.BiosVersion = environment.BiosVersion = system.BiosVersion;
                 info.OsVersion = environment.OsVersion = Environment.OSVersion.VersionString;
+                // The entry assembly is SN1Assistant itself; this file's assembly is DeviceControls.
+                info.Sn1AssistantVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString();
             });
-            Read(() => InfoSettingViewModel.Instance.UpdaterStatus = InfoSetting.IsProductUpdateExists());
+            Read(() =>
+            {
+                var info = InfoSettingViewModel.Instance;
+                List<string> updaters;
+                // UpdaterStatus goes first: a new name in UpdaterList wakes MainWindow's toast loop,
+                // which reads UpdaterStatus before the list.
+                info.UpdaterStatus = InfoSetting.IsProductUpdateExists(out updaters);
+                info.UpdaterList = updaters;
+                info.UpdaterLastUpdated = DateTime.Now.ToString();
+            });
         }
 
         private static void Read(Action read)
