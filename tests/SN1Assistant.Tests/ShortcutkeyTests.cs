@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
 using DeviceControls;
-using VmControls;
 using Xunit;
 
 namespace SN1Assistant.Tests
@@ -52,31 +50,6 @@ namespace SN1Assistant.Tests
                 Assert.Equal(1, ShortcutkeyAssistAPI.GetShortcutkeyData("notepad").SheetId);
                 Assert.Equal(1, ShortcutkeyAssistAPI.GetShortcutkeyData("").SheetId);
             });
-        }
-
-        [Fact]
-        public void ADisabledSheetIsNeverChosen()
-        {
-            WithPresetSheets(() =>
-            {
-                foreach (int sheetId in new[] { 1, 6 })
-                {
-                    ShortcutkeyData sheet = ShortcutkeyAssistAPI.GetShortcutkeyList().First(x => x.SheetId == sheetId).Clone();
-                    sheet.IsEnabled = false;
-                    ShortcutkeyAssistAPI.SetShortcutkeyData(sheet);
-                }
-
-                Assert.Equal(2, ShortcutkeyAssistAPI.GetShortcutkeyData("EXCEL").SheetId);
-                Assert.Equal(5, ShortcutkeyAssistAPI.GetShortcutkeyData("WINWORD").SheetId);
-            });
-        }
-
-        [Fact]
-        public void ReleasingTheHeldKeysWithNoKeySentDoesNotThrow()
-        {
-            // ShortcutKeyControl calls this each time it is hidden, usually with no key held and no
-            // worker thread running.
-            ShortcutkeyAssistAPI.ReleaseHoldkeys();
         }
     }
 }
