@@ -60,7 +60,8 @@ namespace Sn1Settings
         }
 
         /// <summary>
-        /// 画質 1 ～ 4
+        /// 画質 1 ～ 4. Only kept in the program's own settings: no Windows call applies it (the
+        /// picture mode is the device's feature).
         /// </summary>
         public int DisplayAdjustment
         {
