@@ -16,11 +16,7 @@ namespace UiControls
         {
             InitializeComponent();
 
-            string savedValue;
-            SmartphoneDirect.GetValue("SSID", out savedValue, string.Empty);
-            SmartphoneDirectViewModel.Instance.SsidText = savedValue;
-            SmartphoneDirect.GetValue("KEY", out savedValue, string.Empty);
-            SmartphoneDirectViewModel.Instance.SecurityKeyText = savedValue;
+            // StartupApi.ReadDeviceStatus read the saved values into the view model.
             KeyPasswordBox.Password = SmartphoneDirectViewModel.Instance.SecurityKeyText;
             DataContext = SmartphoneDirectViewModel.Instance;
         }

@@ -171,12 +171,6 @@ namespace UiControls
 
                 setVisibillityVisible(ScreenType.LinkSelect);
                 SmartphoneDirectViewModel.Instance.CurrentLinkMode = LinkMode.NFC;
-                // The SSID and key saved by SetValue in ApInfoEvent are loaded back for this run.
-                string savedValue;
-                SmartphoneDirect.GetValue("SSID", out savedValue, string.Empty);
-                SmartphoneDirectViewModel.Instance.SsidText = savedValue;
-                SmartphoneDirect.GetValue("KEY", out savedValue, string.Empty);
-                SmartphoneDirectViewModel.Instance.SecurityKeyText = savedValue;
                 //Nfc上での共有エラーイベントの処理を追加
                 ConnectErrorEvent -= SmartPhoneDirectControl_ConnectErrorEvent;
                 ConnectErrorEvent += SmartPhoneDirectControl_ConnectErrorEvent;

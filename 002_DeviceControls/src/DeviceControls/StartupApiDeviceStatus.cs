@@ -27,6 +27,14 @@ namespace DeviceControls
             Read(() => vm.ImageQualitySetting = DisplayManager.Instance.DisplayAdjustment);
             Read(() => vm.ScreenSizeSetting = DisplayManager.Instance.DesktopDpi);
 
+            Read(() =>
+            {
+                string ssid, key;
+                SmartphoneDirect.GetValue("SSID", out ssid, "");
+                SmartphoneDirect.GetValue("KEY", out key, "");
+                SmartphoneDirectViewModel.Instance.SsidText = ssid;
+                SmartphoneDirectViewModel.Instance.SecurityKeyText = key;
+            });
             Read(() => InfoSettingViewModel.Instance.UpdaterNotificationSuppressed = UpdateManager.Instance.UpdaterNotificationSuppressed);
         }
 
