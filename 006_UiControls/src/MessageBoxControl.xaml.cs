@@ -22,6 +22,7 @@ namespace UiControls
         {
             var messageBox = new MessageBoxControl();
             messageBox.SetText(title, text);
+            messageBox.ExtraCheckBox.Visibility = Visibility.Collapsed;
             if (onOk != null)
             {
                 messageBox.OkButton.Click += (s, args) => onOk();
