@@ -49,6 +49,10 @@ namespace UiControls
             adminSettingsControl = new AdminSettingsControl();
             AdminPageGrid.Children.Add(adminSettingsControl);
 
+            // The lists are made once at start-up; setting them again would clear the shown value.
+            LightComboBox.ItemsSource = SharedDatas.Instance.BrightnessDataList;
+            BackLightTimeComboBox.ItemsSource = SharedDatas.Instance.BacklightTimeDataList;
+
             SetSceneToggleButton();
 
             // The input assist is built once here and lives in the IME area while it is shown.
@@ -119,10 +123,10 @@ namespace UiControls
         /// </summary>
         public void GetSceneList()
         {
-            LightComboBox.ItemsSource = null;
-            LightComboBox.ItemsSource = SharedDatas.Instance.BrightnessDataList;
-            BackLightTimeComboBox.ItemsSource = null;
-            BackLightTimeComboBox.ItemsSource = SharedDatas.Instance.BacklightTimeDataList;
+            // The profile page replaces the profile list, so it is set again and the shown name bound again.
+            NetworkProfileComboBox.ItemsSource = null;
+            NetworkProfileComboBox.ItemsSource = SharedDatas.Instance.NetworkProfileDataList;
+            BindingOperations.GetBindingExpression(NetworkProfileComboBox, Selector.SelectedValueProperty).UpdateTarget();
 
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (s, evt) =>
@@ -136,7 +140,7 @@ namespace UiControls
                     logger.Error(evt.Error);
                 }
                 SceneListBox.ItemsSource = null;
-                SceneListBox.ItemsSource = SharedDatas.Instance.SceneDataList;
+                SceneListBox.ItemsSource = SharedDatas.Instance.SceneDataList.FindAll(x => x.SceneRecommendedFlg != SceneRecommendedType.HIDDEN);
             };
             worker.RunWorkerAsync();
         }
@@ -263,6 +267,18 @@ namespace UiControls
                 if (backlightTimeId != QuickSettingViewModel.Instance.BackLightTimeSetting)
                 {
                     RunQuickSetting(() => QuickSetting.SetBackLightTime(backlightTimeId));
+                }
+            }
+        }
+
+        private void NetworkProfileComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (NetworkProfileComboBox.SelectedValue is string)
+            {
+                string networkProfileName = (string)NetworkProfileComboBox.SelectedValue;
+                if (networkProfileName != QuickSettingViewModel.Instance.NetworkProfileSetting)
+                {
+                    RunQuickSetting(() => QuickSetting.SetNetworkProfile(networkProfileName).Wait());
                 }
             }
         }

@@ -77,7 +77,7 @@ namespace SN1Assistant.Tests
                 NetworkProfileName = "test office",
                 AdapterTypeId = 1,
                 SsidName = "test-ssid",
-                SceneTypeId = "8",
+                SceneTypeId = "1",
                 Ipv4AddrAuto = false,
                 Ipv4Addr1 = "192.0.2.10",
                 ProxyUse = true,
@@ -94,13 +94,16 @@ namespace SN1Assistant.Tests
                 Assert.Equal("test office", loaded.NetworkProfileName);
                 Assert.Equal("192.0.2.10", loaded.Ipv4Addr1);
                 Assert.Equal("proxy.example:8080", loaded.ProxyAddr);
-                // The recommended-scene check names the scene types whose profiles use the SSID;
-                // a profile without a scene type names none.
+                // The recommended-scene check names the scene types whose profiles use the SSID,
+                // spelt as the office presets (SceneManager: デスク, ミーティング …) set their
+                // NetworkSettingProfileName; a profile without a scene type names none.
                 var untyped = new NetworkProfileData { NetworkProfileId = -1, NetworkProfileName = "test untyped", AdapterTypeId = 1, SsidName = "test-ssid" };
                 Assert.True(NetworkProfileManager.Instance.AddProfile(untyped));
                 try
                 {
-                    Assert.Equal(new List<string> { "ミーティング" }, NetworkProfileManager.Instance.GetSceneTypes("test-ssid"));
+                    Assert.Equal(new List<string> { "オフィス" }, NetworkProfileManager.Instance.GetSceneTypes("test-ssid"));
+                    // The other places the presets name are types a profile can carry as well.
+                    Assert.Subset(new HashSet<string>(StartupApi.GetSceneTypeList().Select(x => x.SceneTypeName)), new HashSet<string> { "オフィス", "外出先", "ホーム" });
                 }
                 finally
                 {

@@ -41,14 +41,14 @@ namespace DeviceControls
         }
 
         /// <summary>
-        /// The scene types of the preset scenes (SceneData.SceneType), with their names.
+        /// The place types a network profile is tagged with (NetworkProfileData.SceneTypeId), named
+        /// as the preset scenes name them in NetworkSettingProfileName (004 SCENE_EDIT_NETWORK_PRF_*).
         /// </summary>
         public static List<SceneTypeData> GetSceneTypeList()
         {
             string[] names = new string[]
             {
-                "デスク", "モバイル", "モバイル (オフィス)", "モバイル (公衆無線LAN)", "ホーム", "ノート",
-                "プレゼンテーション", "ミーティング", "エコモバイル", "スタンダード", "電波オフ＆サイレント"
+                "オフィス", "外出先", "ホーム", "モバイル", "その他"
             };
             var list = new List<SceneTypeData>();
             for (int i = 0; i < names.Length; i++)

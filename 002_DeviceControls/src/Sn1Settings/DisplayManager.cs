@@ -45,7 +45,9 @@ namespace Sn1Settings
         {
             get
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(AutoRotationKeyName))
+                // The 64-bit view: this 32-bit process would otherwise read the WOW6432Node copy.
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (RegistryKey key = baseKey.OpenSubKey(AutoRotationKeyName))
                 {
                     object value = (key == null) ? null : key.GetValue(AutoRotationValueName);
                     return (value is int) ? (int)value : 1;
@@ -55,7 +57,7 @@ namespace Sn1Settings
             {
                 // HKLM needs administrator rights.
                 CommandUtils.ExecuteCommandAsSystemUser("reg",
-                    "add \"HKLM\\" + AutoRotationKeyName + "\" /v " + AutoRotationValueName + " /t REG_DWORD /d " + value + " /f");
+                    "add \"HKLM\\" + AutoRotationKeyName + "\" /v " + AutoRotationValueName + " /t REG_DWORD /d " + value + " /f /reg:64");
             }
         }
 

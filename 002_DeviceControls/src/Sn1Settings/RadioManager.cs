@@ -67,7 +67,9 @@ namespace Sn1Settings
         {
             get
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(LocationKeyName))
+                // The 64-bit view: this 32-bit process would otherwise read the WOW6432Node copy.
+                using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (RegistryKey key = baseKey.OpenSubKey(LocationKeyName))
                 {
                     string value = (key == null) ? null : key.GetValue(LocationValueName) as string;
                     return (value == "Deny") ? RADIO_OFF : RADIO_ON;
@@ -78,7 +80,7 @@ namespace Sn1Settings
                 // HKLM needs administrator rights.
                 CommandUtils.ExecuteCommandAsSystemUser("reg",
                     "add \"HKLM\\" + LocationKeyName + "\" /v " + LocationValueName + " /t REG_SZ /d " +
-                    ((value == RADIO_ON) ? "Allow" : "Deny") + " /f");
+                    ((value == RADIO_ON) ? "Allow" : "Deny") + " /f /reg:64");
             }
         }
 
