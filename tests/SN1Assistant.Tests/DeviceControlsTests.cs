@@ -10,14 +10,33 @@ using Xunit;
 
 namespace SN1Assistant.Tests
 {
-    public class DeviceControlsTests
+    public class DeviceControlsTests : IDisposable
     {
+        // The managers' folders, as Parameters joins them ('\' is no separator here).
+        private static readonly string[] StoreFolders = { "SceneData", "NetworkProfiles" };
+
+        private static string StoreFolder(string name)
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Fabrikam\QuickAgent" + "\\" + name;
+        }
+
         public DeviceControlsTests()
         {
             // With no stored scene folder SceneManager builds its presets, which ask the vendor
             // family DLL (StartupApi.IsOceans); a stored folder takes the load path instead.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                + @"\Fabrikam\QuickAgent" + "\\SceneData");
+            Directory.CreateDirectory(StoreFolder("SceneData"));
+        }
+
+        public void Dispose()
+        {
+            // The tests delete what they store, so the folders are left empty.
+            foreach (string name in StoreFolders)
+            {
+                if (Directory.Exists(StoreFolder(name)))
+                {
+                    Directory.Delete(StoreFolder(name));
+                }
+            }
         }
 
         private static T Stored<T>(string folder, int id)
