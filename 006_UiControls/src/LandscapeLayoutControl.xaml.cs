@@ -337,8 +337,8 @@ namespace UiControls
         }
 
         /// <summary>
-        /// Ends the input assist (undocking the panel) and removes every sub page and large page; the loading overlays
-        /// stay, as PageManager counts them.
+        /// Ends the input assist (undocking the panel) and removes every sub page and large page;
+        /// the loading overlays stay, as PageManager counts them.
         /// </summary>
         public void RemoveAllSubPage()
         {
@@ -444,7 +444,6 @@ namespace UiControls
         public void StartShowIme(bool isDictionaryOpen)
         {
             PageManager.Instance.AddImeNoAnimation(isDictionaryOpen);
-            PageManager.Instance.SetWindowNoActive();
             PageManager.Instance.MainWindow.ShowActivated = false;
             PageManager.Instance.MainWindow.Visibility = Visibility.Visible;
             DockImePanel();
@@ -456,16 +455,16 @@ namespace UiControls
         public void ImeAssistantStart()
         {
             PageManager.Instance.AddImeNoAnimation();
-            PageManager.Instance.SetWindowNoActive();
             DockImePanel();
         }
 
         /// <summary>
-        /// Docks the panel as an app bar on its side (DisplayPosition 1 left, else right); the app
-        /// bar takes no activation. RemoveImePageNoAnimation undocks it.
+        /// Docks the panel as an app bar on its side (DisplayPosition 1 left, else right), taking no
+        /// activation. RemoveImePageNoAnimation undocks it.
         /// </summary>
         private static void DockImePanel()
         {
+            PageManager.Instance.SetWindowNoActive();
             AppBarFunctions.SetAppBar(PageManager.Instance.MainWindow, (EnvironmentSettingModelView.Instance.DisplayPosition == 1) ? ABEdge.Left : ABEdge.Right);
             PageManager.Instance.setWindowSize();
             PageManager.Instance.sizeObserverTimer.Start();
