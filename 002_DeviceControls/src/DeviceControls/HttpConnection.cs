@@ -132,7 +132,10 @@ namespace DeviceControls
 
             _statusMutex.ReleaseMutex();
             // Clearing the flag lets the next StartClientConnectWait call be accepted.
-            IsActiveHttpConnectWorker = false; // スレッド終了アピール
+            if (sender == mClientConnectWaitWorker)
+            {
+                IsActiveHttpConnectWorker = false; // スレッド終了アピール
+            }
         }
 
         /// <summary>
