@@ -52,6 +52,7 @@ namespace DeviceControls
         {
             // -1 means that nothing is being published.
             PublishedUriId = -1;
+            SubscriptionID = -1;
             MimeTypeForOtherDevice = mimeTypeForOtherDevice;
 
             if (this.NFCDevice == null)
@@ -78,14 +79,14 @@ namespace DeviceControls
             {
 
                 NdefAndroidAppStart rec = new NdefAndroidAppStart(NfcUtils.PackageNameMeeting);
-                PublishedUriId = NFCDevice.PublishBinaryMessage("NDEF", GetBufferFromBytes(rec.ToByteArray()));
 
-                // A publish ID of -1 is treated as a failed publish.
-                if (PublishedUriId != -1)			// パブリッシュ成功
+                // A publish ID of -1 means that nothing is being published.
+                if (PublishedUriId != -1)			// stop the previous publication
                 {
                     NFCDevice.StopPublishingMessage(PublishedUriId);
 
                 }
+                PublishedUriId = NFCDevice.PublishBinaryMessage("NDEF", GetBufferFromBytes(rec.ToByteArray()));
 
                 PrintDebugMessage("Published Tag : " + Encoding.UTF8.GetString(rec.ToByteArray()));
             }
@@ -95,12 +96,12 @@ namespace DeviceControls
                 // Uses the same message type that Receive mode subscribes to, so both sides match.
                 // setSoftApRecord must be called first, because a null string makes GetBytes
                 // throw.
-                PublishedUriId = NFCDevice.PublishBinaryMessage
-                   (MimeTypeWindows + "/" + this.MimeTypeForOtherDevice, GetBufferFromBytes(Encoding.UTF8.GetBytes(mSoftApStr)));
-                if (PublishedUriId != -1)			// パブリッシュ成功
+                if (PublishedUriId != -1)			// stop the previous publication
                 {
                     NFCDevice.StopPublishingMessage(PublishedUriId);
                 }
+                PublishedUriId = NFCDevice.PublishBinaryMessage
+                   (MimeTypeWindows + "/" + this.MimeTypeForOtherDevice, GetBufferFromBytes(Encoding.UTF8.GetBytes(mSoftApStr)));
             }
             else if (CurrentNFCMode == NFCMode.Receive)
             {
@@ -184,7 +185,7 @@ namespace DeviceControls
                 SubscriptionID = -1;
             }
             CurrentNFCMode = targetMode;
-            if (targetMode == NFCMode.Receive)
+            if (targetMode == NFCMode.Receive && NFCDevice != null)
             {
                 SubscriptionID = NFCDevice.SubscribeForMessage(
                     MimeTypeWindows + "/" + this.MimeTypeForOtherDevice,
