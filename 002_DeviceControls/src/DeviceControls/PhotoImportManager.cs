@@ -424,6 +424,8 @@ namespace DeviceControls
             // ownership belongs to a thread, so ReleaseMutex must be called on this same worker
             // thread.
             _statusMutex.WaitOne();
+            try
+            {
 
             /* 入力：ターゲットとなるAndroid端末のMACアドレスを入手していないといけない */
             /* 処理：MACアドレスからAndroid端末のIPアドレスを入手する */
@@ -538,14 +540,15 @@ namespace DeviceControls
                         }
                         // A timeout leaves RequestRetryCount non-zero, which makes
                         // mHttpClientRetryWorker_DoWork start this method again. The error event
-                        // is raised from the fourth consecutive timeout on, when the count exceeds
-                        // RequestRetryMax (3).
+                        // is raised on the fourth consecutive timeout, when the count exceeds
+                        // RequestRetryMax (3), and the count is then reset so the retries stop.
                         if (ex.Status == WebExceptionStatus.Timeout)
                         {
                             RequestRetryCount++;
                             if (RequestRetryCount > RequestRetryMax)
                             {   // リトライ回数上限の場合
                                 SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(10202, "Wi-Fi通信エラー"));
+                                RequestRetryCount = 0;
                             }
                         }
                         else
@@ -615,7 +618,7 @@ namespace DeviceControls
                         {
                             for (int i = 0; i < conetnts.Count; i++)
                             {
-                                if (bw.CancellationPending)
+                                if (bw.CancellationPending || !continueIfElse)
                                 {
                                     continueIfElse = false;
                                     break;
@@ -691,6 +694,8 @@ namespace DeviceControls
                                                 PrintDebugMessage("mHttpClientWorker_DoWork(): フォルダ作成時例外で終了[Otherフォルダ]");
                                                 break;
                                         }
+                                        continueIfElse = false;
+                                        break;
                                     }
 
                                     // ファイルの転送を実行する（ .NET 標準機能）
@@ -842,7 +847,11 @@ namespace DeviceControls
                 }
             }
 
-            _statusMutex.ReleaseMutex();
+            }
+            finally
+            {
+                _statusMutex.ReleaseMutex();
+            }
         }
         /// <summary>
         /// メディア取込ワーカースレッドを終了した時の処理
