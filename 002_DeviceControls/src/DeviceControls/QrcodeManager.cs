@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
@@ -99,10 +100,10 @@ namespace DeviceControls
             var qrCodeWrite = new QRCodeWriter();
             
             // The matrix may be larger than size when the requested size is smaller than the code
-            // needs, so the loops below would write past the bitmap.
+            // needs, so the bitmap takes the dimensions of the matrix.
             var bitmapMatrix = qrCodeWrite.encode(value, BarcodeFormat.QR_CODE, size, size, hints);
 
-            var image = new System.Drawing.Bitmap(size, size, PixelFormat.Format24bppRgb);
+            var image = new System.Drawing.Bitmap(bitmapMatrix.Width, bitmapMatrix.Height, PixelFormat.Format24bppRgb);
 
             // Pixels are written one at a time: false modules become white and true modules black,
             // with no quiet zone added beyond what the encoder returns.
@@ -148,12 +149,24 @@ namespace DeviceControls
 
         public static BitmapSource GetBitmapSource(System.Drawing.Bitmap bitmap)
         {
-            // GetHbitmap creates a GDI handle that this method does not release.
-            BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(
-          bitmap.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty,
+            // GetHbitmap creates a GDI handle that is released once the source is created.
+            IntPtr hBitmap = bitmap.GetHbitmap();
+            try
+            {
+                BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(
+          hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty,
           BitmapSizeOptions.FromEmptyOptions());
-            return source;
+                return source;
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
     }
 }
