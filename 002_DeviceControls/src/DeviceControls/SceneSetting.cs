@@ -34,6 +34,9 @@ namespace DeviceControls
     [DllImport("shell32.dll", CharSet = CharSet.Auto)]
     public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
 
+    [DllImport("user32.dll", SetLastError = true)]
+    private static extern bool DestroyIcon(IntPtr hIcon);
+
     /// <summary>
     /// Field order and the fixed string lengths must match the native SHFILEINFO layout. The 260
     /// and 80 sizes fix the offsets that the call fills in.
@@ -200,9 +203,18 @@ namespace DeviceControls
       {
         // Folder icons come from the shell, because ExtractAssociatedIcon works only on files.
         Icon fileIcon = GetFileIcon(subDirectoryInfo.FullName);
-        var imageSource = Imaging.CreateBitmapSourceFromHIcon(fileIcon.Handle,
-            System.Windows.Int32Rect.Empty,
-            System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+        BitmapSource imageSource;
+        try
+        {
+          imageSource = Imaging.CreateBitmapSourceFromHIcon(fileIcon.Handle,
+              System.Windows.Int32Rect.Empty,
+              System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+        }
+        finally
+        {
+          DestroyIcon(fileIcon.Handle);
+          fileIcon.Dispose();
+        }
 
         fileDatas.Add(new FileData { fileName = subDirectoryInfo.Name, filePath = subDirectoryInfo.FullName, fileType = FileType.Directory, iconImage = imageSource });
       }
