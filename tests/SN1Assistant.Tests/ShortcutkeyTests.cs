@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DeviceControls;
 using Xunit;
 
@@ -49,6 +50,19 @@ namespace SN1Assistant.Tests
                 // An application without a sheet of its own gets the first sheet.
                 Assert.Equal(1, ShortcutkeyAssistAPI.GetShortcutkeyData("notepad").SheetId);
                 Assert.Equal(1, ShortcutkeyAssistAPI.GetShortcutkeyData("").SheetId);
+            });
+        }
+
+        [Fact]
+        public void ACorruptSavedSheetIsSkippedWhenTheSheetsAreLoaded()
+        {
+            WithPresetSheets(() =>
+            {
+                File.WriteAllText(Environment.GetEnvironmentVariable("localappdata") + "\\VendorApps\\QuickAgent\\KeyboardShortcut\\sheet2.xml", "<ShortcutkeyData>");
+                // Emptying the live list makes the next call load the saved files, as at start-up.
+                ShortcutkeyAssistAPI.GetShortcutkeyList().Clear();
+
+                Assert.Equal(new[] { 1, 3, 4, 5, 6, 7, 8, 9 }, ShortcutkeyAssistAPI.GetShortcutkeyList().Select(s => s.SheetId));
             });
         }
     }
