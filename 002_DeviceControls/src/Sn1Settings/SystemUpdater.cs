@@ -59,6 +59,7 @@ namespace Sn1Settings
         {
             this._isValid = true;
             this._bw.DoWork         += UpdaterWork;
+            this._bw.RunWorkerCompleted += UpdaterCompleted;
         }
 
         /// <summary>
@@ -161,10 +162,26 @@ namespace Sn1Settings
                 }
             }
             // Set under the same lock RunWorker uses, so it starts a new run only after this one
-            // has drained the queue.
+            // has completed.
             lock (this._bw)
             {
-                this._state = SystemUpdater.UpdaterStete.Stopped;
+                this._state = SystemUpdater.UpdaterStete.Stopping;
+            }
+        }
+
+        private void UpdaterCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            lock (this._bw)
+            {
+                if (this._requests.IsEmpty)
+                {
+                    this._state = UpdaterStete.Stopped;
+                }
+                else
+                {
+                    this._state = UpdaterStete.Running;
+                    this._bw.RunWorkerAsync();
+                }
             }
         }
     }
