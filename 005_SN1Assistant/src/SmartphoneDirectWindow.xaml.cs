@@ -26,6 +26,7 @@ namespace SN1Assistant
 
         private void Window_Activated(object sender, EventArgs e)
         {
+            SmartphoneDirectViewModel.Instance.PropertyChanged -= SmartphoneDirectViewModel_PropertyChanged;
             SmartphoneDirectViewModel.Instance.PropertyChanged += SmartphoneDirectViewModel_PropertyChanged;
         }
 
@@ -42,7 +43,8 @@ namespace SN1Assistant
 
         private void Window_Closed(object sender, EventArgs e)
         {
-            this.CloseWindow();
+            SmartphoneDirectViewModel.Instance.PropertyChanged -= SmartphoneDirectViewModel_PropertyChanged;
+            PageManager.Instance.MainWindow.Show();
         }
 
         /// <summary>
