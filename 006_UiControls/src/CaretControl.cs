@@ -535,6 +535,8 @@ namespace UiControls
         };
         [System.Runtime.InteropServices.DllImport("User32.dll")]
         private static extern bool GetCursorPos(ref Win32Point pt);
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public static Point GetMousePosition()
         {
@@ -628,7 +630,15 @@ namespace UiControls
                             System.Drawing.CopyPixelOperation.SourceCopy);
                     }
                     // The image is replaced only after a new capture has been copied.
-                    bitmapHandglass.Source = Imaging.CreateBitmapSourceFromHBitmap(myBitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    IntPtr hBitmap = myBitmap.GetHbitmap();
+                    try
+                    {
+                        bitmapHandglass.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    }
+                    finally
+                    {
+                        DeleteObject(hBitmap);
+                    }
                 }
             }
         }
