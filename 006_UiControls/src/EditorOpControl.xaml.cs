@@ -104,6 +104,10 @@ namespace UiControls
 					break;
 
 				case ShowMode.PASET:
+					this.copyButton.Content = "貼り付け";
+					this.deleteButton.Visibility = Visibility.Hidden;
+					this.ime.editorOpControl.Visibility = Visibility.Visible;
+					this.ime.editorOpControl.IsHitTestVisible = true;
 					break;
 			}
 		}
