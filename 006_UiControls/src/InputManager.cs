@@ -896,11 +896,11 @@ namespace UiControls {
                     RequestInput(str, bs, -1, false, false);
                 }
                 else {
-                    // With handwriting, the buffer is cut back to its first replaceLength
-                    // characters before str is appended. For example, "abcd" with 2 becomes "ab" +
-                    // str. A length of 0 empties the buffer.
+                    // With handwriting, the last replaceLength characters are removed from the
+                    // buffer before str is appended. For example, "abcd" with 2 becomes "ab" +
+                    // str. A length of 0 keeps the buffer.
                     int filteredReplaceLength = Math.Min(replaceLength, directBuffer.Length);
-                    directBuffer = this.directBuffer.Substring(0, filteredReplaceLength);
+                    directBuffer = this.directBuffer.Substring(0, this.directBuffer.Length - filteredReplaceLength);
                     RequestInput(str, "", -1, false, false);
                 }
             }
