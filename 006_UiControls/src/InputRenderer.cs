@@ -126,7 +126,7 @@ namespace UiControls
                     OutputControl preOutCtrl;
                     if (this.outrendererDict.TryGetValue(pre, out preOutCtrl))
                     {
-                        if (preOutCtrl.Isusing == 0)
+                        if (Interlocked.CompareExchange(ref preOutCtrl.Isusing, 1, 0) == 0)
                         {
                             outCtrl = preOutCtrl;
                             Interlocked.Exchange(ref outCtrl.Isusing, 1);
