@@ -1245,7 +1245,11 @@ namespace UiControls
             // MeetingEndProcess and returns to the menu.
             try
             {
-                if (this.meetingWorker.IsBusy)
+                if (this.meetingWorker == null)
+                {
+                    SmartphoneDirectViewModel.Instance.IsMeetingEnd = true;
+                }
+                else if (this.meetingWorker.IsBusy)
                 {
                     this.meetingWorker.CancelAsync();
                 }
@@ -1279,7 +1283,11 @@ namespace UiControls
         {
             try
             {
-                if (this.meetingWorker.IsBusy)
+                if (this.meetingWorker == null)
+                {
+                    SmartphoneDirectViewModel.Instance.IsMeetingEnd = true;
+                }
+                else if (this.meetingWorker.IsBusy)
                 {
                     this.meetingWorker.CancelAsync();
                 }
