@@ -1445,6 +1445,7 @@ namespace UiControls
             int selectionStart = GetSelectionStartIndex(false);
             if (GetSelectingText(false).Length == 0)
             {
+                replaceLength = 0;
                 forwardStr = this.GetText(false).Substring(0, GetCursorIndex(false));
                 lastStr = this.GetText(false).Substring(GetCursorIndex(false));
             }
