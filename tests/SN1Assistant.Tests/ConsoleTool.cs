@@ -6,7 +6,7 @@ using System.IO;
 namespace SN1Assistant.Tests
 {
     /// <summary>
-    /// Runs one of the console helpers that the build copies beside the tests, as 002 runs them.
+    /// Runs one of the console helpers that the build copies beside the tests, as DeviceControls runs them.
     /// </summary>
     internal static class ConsoleTool
     {

@@ -42,7 +42,7 @@ namespace DeviceControls
 
         /// <summary>
         /// The place types a network profile is tagged with (NetworkProfileData.SceneTypeId), named
-        /// as the preset scenes name them in NetworkSettingProfileName (004 SCENE_EDIT_NETWORK_PRF_*).
+        /// as the preset scenes name them in NetworkSettingProfileName (LanguageResources SCENE_EDIT_NETWORK_PRF_*).
         /// </summary>
         public static List<SceneTypeData> GetSceneTypeList()
         {
