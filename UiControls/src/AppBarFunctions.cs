@@ -171,10 +171,10 @@ namespace UiControls
                     var hwnd = new WindowInteropHelper(appbarWindow).Handle;
                     // XOR toggles WS_EX_NOACTIVATE. It clears the flag only because ABSetPos set
                     // it earlier; calling this on a window without the flag would set it instead.
-                    SetWindowLong(hwnd, (-20), GetWindowLong(hwnd, -20) ^ 0x08000000);
+                    SetWindowLong(hwnd, GWL_EXSTYLE, GetWindowLong(hwnd, GWL_EXSTYLE) ^ WS_EX_NOACTIVATE);
                     // SW_RESTORE followed by a foreground request lets the undocked window take
                     // activation again.
-                    ShowWindow(hwnd, 9);
+                    ShowWindow(hwnd, SW_RESTORE);
                     SetForegroundWindow(hwnd);
 
                 }
@@ -344,7 +344,7 @@ namespace UiControls
             if (abd.uEdge != (int)ABEdge.None)
             {
                 // WS_EX_NOACTIVATE stops the docked bar from taking focus when it is touched.
-                SetWindowLong(abd.hWnd, (-20), GetWindowLong(abd.hWnd, -20) | 0x08000000);
+                SetWindowLong(abd.hWnd, GWL_EXSTYLE, GetWindowLong(abd.hWnd, GWL_EXSTYLE) | WS_EX_NOACTIVATE);
             }
 
             // QUERYPOS lets the shell adjust the proposed rectangle. SETPOS then reserves that
