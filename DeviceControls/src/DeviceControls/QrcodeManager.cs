@@ -70,7 +70,7 @@ namespace DeviceControls
             return value;
         }
 
-        public System.Drawing.Bitmap Encode(string value, int size, int errconr = 1)
+        public System.Drawing.Bitmap Encode(string value, int size, int errorCorrection = 1)
         {
             Dictionary<EncodeHintType, object> hints = new Dictionary<EncodeHintType, object>();
             // UTF-8 is forced so text outside Latin-1 encodes and decodes the same on both sides.
@@ -78,7 +78,7 @@ namespace DeviceControls
             
             // Any value other than 1 to 4, including zero or a negative number, falls back to
             // level H, the strongest correction.
-            switch (errconr)
+            switch (errorCorrection)
             {
                 case 1:
                     hints[EncodeHintType.ERROR_CORRECTION] = ZXing.QrCode.Internal.ErrorCorrectionLevel.L;
@@ -153,10 +153,9 @@ namespace DeviceControls
             IntPtr hBitmap = bitmap.GetHbitmap();
             try
             {
-                BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(
+                return Imaging.CreateBitmapSourceFromHBitmap(
           hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty,
           BitmapSizeOptions.FromEmptyOptions());
-                return source;
             }
             finally
             {

@@ -180,8 +180,7 @@ namespace DeviceControls
 
       // The Icon wraps the shell's handle without copying it, so it depends on that handle staying
       // valid.
-      Icon fileIcon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
-      return fileIcon;
+      return System.Drawing.Icon.FromHandle(fileInfo.hIcon);
     }
 
 

@@ -86,7 +86,6 @@ namespace DeviceControls
     {
       // Returns a fresh random 16-byte IV. The caller must keep it next to the ciphertext so it
       // can be passed to Decrypt.
-      byte[] ivData;
       var aesProvider = new AesCryptoServiceProvider()
       {
         // 仕様として指定されたもの
@@ -96,8 +95,7 @@ namespace DeviceControls
 
       // IVをランダムに作る
       aesProvider.GenerateIV();
-      ivData = aesProvider.IV;
-      return ivData;
+      return aesProvider.IV;
     }
 
 

@@ -182,8 +182,7 @@ namespace DeviceControls
                         break;
                     }
 
-                    // The literal 5 is the peer limit, the same value as MAX_CONNECTION_NUM.
-                    if (!SetConnectionSettings(strSSID, 5))
+                    if (!SetConnectionSettings(strSSID, MAX_CONNECTION_NUM))
                     {
                         ret = false;
                         break;
@@ -479,16 +478,12 @@ namespace DeviceControls
         // 端末名取得
         public static string getComputerName()
         {
-            string ret;
-
-            ret = System.Environment.MachineName;
-
-            return ret;
+            return System.Environment.MachineName;
         }
 
         public static string getHostName()
         {
-            string ret,gate_ret;
+            string gate_ret;
 
             gate_ret = getDefaultGateway();
 
@@ -496,9 +491,7 @@ namespace DeviceControls
             // it cannot be resolved.
             IPHostEntry host = Dns.GetHostEntry(gate_ret);
 
-            ret = host.HostName;
-
-            return ret;
+            return host.HostName;
         }
 
         public static string getDefaultGateway()
@@ -591,9 +584,8 @@ namespace DeviceControls
 
             // NFC String To Hex Binary
             IBuffer generateBuffer = CryptographicBuffer.ConvertStringToBinary(NFCString, BinaryStringEncoding.Utf8);
-            IBuffer generateBuffer2 = generateBuffer;
-            byte[] Order = new byte[generateBuffer2.Length];
-            generateBuffer2.CopyTo(Order);
+            byte[] Order = new byte[generateBuffer.Length];
+            generateBuffer.CopyTo(Order);
 
             // Extract From XML
             MemoryStream mem = new MemoryStream(Order, true);
