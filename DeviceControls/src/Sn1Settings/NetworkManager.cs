@@ -270,7 +270,7 @@ namespace Sn1Settings
         {
             dhcp = false;
             v4Address = null;
-            int prefix = (int)0;
+            int prefix = 0;
 
             string[] results;
             int result = CommandUtils.ExecuteCommand("powershell",
@@ -280,7 +280,7 @@ namespace Sn1Settings
             if (result == 0)
             {
                 string cur_address = null;
-                int cur_prefix = (int)-1;
+                int cur_prefix = -1;
                 string cur_origin = null;
                 foreach (string s in results)
                 {
@@ -314,7 +314,7 @@ namespace Sn1Settings
                         {
                             // DHCP の結果は除く
                             cur_address = null;
-                            cur_prefix = (int)-1;
+                            cur_prefix = -1;
                             cur_origin = null;
                         }
                         else
@@ -683,7 +683,7 @@ namespace Sn1Settings
             if (result == 0)
             {
                 string cur_address = null;
-                int cur_prefix = (int)-1;
+                int cur_prefix = -1;
                 string cur_origin = null;
                 foreach (string s in results)
                 {
@@ -711,7 +711,7 @@ namespace Sn1Settings
                         {
                             // DHCP の結果は除く
                             cur_address = null;
-                            cur_prefix = (int)-1;
+                            cur_prefix = -1;
                             cur_origin = null;
                         }
                         else
@@ -926,9 +926,7 @@ namespace Sn1Settings
             psCmd += " -IPAddress " + address;
             psCmd += " -PrefixLength " + prefixLength;
 
-            var result = CommandUtils.ExecuteCommandAsSystemUser("powershell", psCmd);
-
-            return result;
+            return CommandUtils.ExecuteCommandAsSystemUser("powershell", psCmd);
         }
 
         /// <summary>
@@ -1320,7 +1318,7 @@ namespace Sn1Settings
                 if (null != nameProp)
                 {
                     printers.Add(nameProp.ToString());
-                    result = 0;
+                    result = Status.Success;
                 }
             }
 
@@ -1355,7 +1353,7 @@ namespace Sn1Settings
                     if ((bool)defaultProp.Value)
                     {
                         printerName = nameProp.ToString();
-                        result = 0;
+                        result = Status.Success;
                         break;
                     }
                 }
@@ -1709,10 +1707,10 @@ namespace Sn1Settings
         /// <summary>
         /// Among adapters whose description starts with deviceName and whose index is in
         /// activeIndexes, the highest index wins. The prefix match also accepts names with
-        /// "#2"-style suffixes. When none match, interfaceName is set to "-1" and -1 is returned.
+        /// "#2"-style suffixes. When none match, interfaceIndex is set to "-1" and -1 is returned.
         /// </summary>
         private int GetNetworkAdapterIndexFromWmi(string deviceName, 
-            out string interfaceName, List<string> activeIndexes)
+            out string interfaceIndex, List<string> activeIndexes)
         {
             int result = -1;
             int latestIndex = -1;
@@ -1743,7 +1741,7 @@ namespace Sn1Settings
                     result = 0;
                 }
             }
-            interfaceName = latestIndex.ToString();
+            interfaceIndex = latestIndex.ToString();
 
             return result;
         }

@@ -405,7 +405,7 @@ namespace Sn1Settings
                         無線のオフ・オン反映までの待ち時間
                         10000ms以下の場合、すでにカスタムLTEでLTE通信が入っている状態でカスタムLTEを入れると
                         カスタムLTEを入れても通信が途切れない事象が発生するため上記ケースで影響がない
-                        範囲の値を入れている。  > 69293 対応
+                        範囲の値を入れている。
                         */
                         await Task.Run(async () => {
                             RadioManager.Instance.WwanState = 1;
@@ -559,12 +559,12 @@ namespace Sn1Settings
                     var data = sceneTypes.Find(x => x.SceneTypeId.ToString() == profile.SceneTypeId);
                     if (null == data) continue;    // no scene type chosen for the profile
 
-                    var tmpName = data.SceneTypeName;
+                    var sceneTypeName = data.SceneTypeName;
                     // Names are kept unique, so several profiles on one SSID with the same scene
                     // type add it once, in first-seen order.
-                    if (types.IndexOf(tmpName) < 0)
+                    if (types.IndexOf(sceneTypeName) < 0)
                     {
-                        types.Add(tmpName);
+                        types.Add(sceneTypeName);
                     }
                 }
             }

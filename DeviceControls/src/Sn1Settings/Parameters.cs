@@ -204,8 +204,7 @@ namespace Sn1Settings
 
         // CreateSubKey opens the key writable and creates it when missing, so reads also create
         // the key and may delete values.
-        RegistryKey destKey = key.CreateSubKey(ParametersKeyName + keyName);        
-        return destKey;
+        return key.CreateSubKey(ParametersKeyName + keyName);
       }
     }
   }
