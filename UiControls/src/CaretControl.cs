@@ -174,15 +174,15 @@ namespace UiControls
             switch( type)
             {
             case CaretType.Start:
-                sizeX = (double)selectionCaretStart.Width;
-                sizeY = (double)selectionCaretStart.Height;
+                sizeX = selectionCaretStart.Width;
+                sizeY = selectionCaretStart.Height;
                 var selStartRect = editor.GetCharacterRect( savePrevStartPointer);
                 pos.X = selStartRect.Left;
                 pos.Y = selStartRect.Top;
                 break;
             case CaretType.End:
-                sizeX = (double)selectionCaretEnd.Width;
-                sizeY = (double)selectionCaretEnd.Height;
+                sizeX = selectionCaretEnd.Width;
+                sizeY = selectionCaretEnd.Height;
                 var selEndRect = editor.GetCharacterRect( savePrevEndPointer);
                 pos.X = selEndRect.Left;
                 pos.Y = selEndRect.Top;
@@ -578,8 +578,8 @@ namespace UiControls
             {
                 return;
             }
-            int width = (int)(this.bitmapHandglass.Width / 2);
-            int height = (int)(this.bitmapHandglass.Height / 2);
+            int width = (int)(this.bitmapHandglass.Width / SCALE_FACTOR_HANDGLASS);
+            int height = (int)(this.bitmapHandglass.Height / SCALE_FACTOR_HANDGLASS);
 
             // The capture is half the magnifier's size (200x80 gives 100x40); bitmapHandglass uses
             // Stretch="Fill", so drawing it at full size enlarges the capture by 2.
@@ -602,24 +602,24 @@ namespace UiControls
                     System.Drawing.Graphics myGraphics = System.Drawing.Graphics.FromImage(myBitmap);
                     using (System.Drawing.Graphics graph = myGraphics)
                     {
-                        double tmpX = CaretControl.GetMousePosition().X;
-                        // tmpY is the horizontal screen centre of the saved caret rect, and tmpX
+                        double pointerX = CaretControl.GetMousePosition().X;
+                        // caretCenterX is the horizontal screen centre of the saved caret rect, and pointerX
                         // is the pointer's screen X. The capture centre is kept within
                         // MAX_SPACE_CARET_AND_TOUCH (25) pixels of the caret, so a finger far to
                         // one side still shows the caret. For example, with the caret centre at
                         // 300 and the pointer at 340, the capture is centred on 325.
-                        double tmpY = newRect.X + newRect.Width / 2;
-                        if( tmpX - tmpY <= -MAX_SPACE_CARET_AND_TOUCH)
+                        double caretCenterX = newRect.X + newRect.Width / 2;
+                        if( pointerX - caretCenterX <= -MAX_SPACE_CARET_AND_TOUCH)
                         {
-                            tmpX = tmpY - MAX_SPACE_CARET_AND_TOUCH;
+                            pointerX = caretCenterX - MAX_SPACE_CARET_AND_TOUCH;
                         }
-                        else if( tmpX - tmpY >= MAX_SPACE_CARET_AND_TOUCH)
+                        else if( pointerX - caretCenterX >= MAX_SPACE_CARET_AND_TOUCH)
                         {
-                            tmpX = tmpY + MAX_SPACE_CARET_AND_TOUCH;
+                            pointerX = caretCenterX + MAX_SPACE_CARET_AND_TOUCH;
                         }
                         // The capture rectangle is centred on the clamped X. With a capture width
-                        // of 100 and tmpX of 325, copying starts at screen X 275.
-                        int refX = (int)(tmpX - width / 2);
+                        // of 100 and pointerX of 325, copying starts at screen X 275.
+                        int refX = (int)(pointerX - width / 2);
                         int refY = (int)(newRect.Y);
                         myGraphics.CopyFromScreen(
                             refX,
@@ -684,7 +684,7 @@ namespace UiControls
             }
             // The magnifier is centred on the target X. 200/2 gives a 100 shift, and it is then
             // clamped so it stays inside the selection area.
-            double offset_x = targetPoint.X - ((double)(this.canvasHandglass.Width) / SCALE_FACTOR_HANDGLASS);
+            double offset_x = targetPoint.X - (this.canvasHandglass.Width / SCALE_FACTOR_HANDGLASS);
             double offset_y;
             if (type == CaretControl.CaretType.Start)
             {

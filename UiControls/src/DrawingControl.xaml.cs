@@ -706,7 +706,7 @@ namespace UiControls {
                 charNum = 0;
 
                 // First cell index of the row holding index. With 4 columns, index 9 gives 8.
-                int w_n = (int)index / BASE_ROW_NUM * BASE_ROW_NUM;
+                int rowStart = index / BASE_ROW_NUM * BASE_ROW_NUM;
 
                 if (charStroke[index].Count != 0) {
                     mInkAnalyzer3.AddStrokesToCustomRecognizer(charStroke[index], customRecognizerNode);
@@ -715,7 +715,7 @@ namespace UiControls {
                 // lineList and indexList act as queues with one entry per recognition request.
                 // Callbacks read the front entry, and an entry is dropped only once the other
                 // analyzer is idle too.
-                lineList.Add(w_n);
+                lineList.Add(rowStart);
                 indexList.Add(index);
                 // If background analysis cannot start, the per-character result for this cell is
                 // cleared and the queued entry is dropped at once, since no callback will consume
@@ -734,7 +734,7 @@ namespace UiControls {
                     // An analysis still running for the same row as the oldest queued request is
                     // aborted. That row is about to be analyzed again with the new stroke
                     // included.
-                    if ((int)index / BASE_ROW_NUM * BASE_ROW_NUM == lineList.First()) {
+                    if (index / BASE_ROW_NUM * BASE_ROW_NUM == lineList.First()) {
                         mInkAnalyzer.Abort();
                         mInkAnalyzer.Dispose();
                         if (!mInkAnalyzer2.IsAnalyzing) {
@@ -775,13 +775,13 @@ namespace UiControls {
                 charNum = 0;
 
                 //((( 以行为单位认识
-                int w_n = (int)index / BASE_ROW_NUM * BASE_ROW_NUM;
+                int rowStart = index / BASE_ROW_NUM * BASE_ROW_NUM;
                 // Every non-empty cell of the row goes to the line analyzer, so neighbouring
                 // characters give context. Empty cells are skipped, so gaps collapse in the
                 // result.
                 for (int i = 0; i < BASE_ROW_NUM; i++) {
-                    if (charStroke[((int)index / BASE_ROW_NUM * BASE_ROW_NUM + i)].Count != 0) {
-                        mInkAnalyzer.AddStrokesToCustomRecognizer(charStroke[w_n + i], customRecognizerNode);
+                    if (charStroke[(index / BASE_ROW_NUM * BASE_ROW_NUM + i)].Count != 0) {
+                        mInkAnalyzer.AddStrokesToCustomRecognizer(charStroke[rowStart + i], customRecognizerNode);
                         charNum++;
                     }
                 }
@@ -790,12 +790,12 @@ namespace UiControls {
                     mInkAnalyzer2.AddStrokesToCustomRecognizer(charStroke[index], customRecognizerNode2);
                 }
 
-                lineList.Add(w_n);
+                lineList.Add(rowStart);
                 indexList.Add(index);
 
                 //((( 以行为单位认识
                 if (!mInkAnalyzer.BackgroundAnalyze()) {
-                    resultString[w_n] = null;
+                    resultString[rowStart] = null;
                     mResult = null;
 
                     // Concatenating null entries adds nothing, so mResult holds one character per
@@ -830,9 +830,9 @@ namespace UiControls {
 
         // Row result: the characters of the front request's row.
         private void ResultsAvailable(object sender, ResultsUpdatedEventArgs e) {
-            int r_n = lineList.First();
+            int rowStart = lineList.First();
 
-            resultString[r_n] = (sender as InkAnalyzer).GetRecognizedString();
+            resultString[rowStart] = (sender as InkAnalyzer).GetRecognizedString();
             mResult = null;
             for (int i = 0; i < IMARRY_MAX; i++) {
                 mResult += resultString[i];
@@ -867,7 +867,7 @@ namespace UiControls {
 
         // 以字符为单位认识; ;
         private void ResultsAvailable3(object sender, ResultsUpdatedEventArgs e) {
-            int r_n = lineList.First();
+            int rowStart = lineList.First();
             int index = indexList.First();
 
             //stringの元に推定結果をセット ;
@@ -1028,7 +1028,7 @@ namespace UiControls {
                 }
             }
 
-            int ignore = 0;
+            int shownCount = 0;
 
             foreach (Stroke BaseStroke in objectCanvas.Strokes)
             {
@@ -1065,9 +1065,9 @@ namespace UiControls {
                 if (charStroke[i].Count != 0)
                 {
                     TextBox precursorTextBox = new TextBox();
-                    // ignore counts the filled cells already shown, so the nth filled cell gets
+                    // shownCount counts the filled cells already shown, so the nth filled cell gets
                     // the nth character of mResult.
-                    precursorTextBox.Text = mResult[ignore].ToString();
+                    precursorTextBox.Text = mResult[shownCount].ToString();
                     precursorTextBox.Width = BASE_X_SIZE;
                     precursorTextBox.Height = BASE_Y_SIZE;
                     precursorTextBox.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
@@ -1097,7 +1097,7 @@ namespace UiControls {
  
                     grid_handwriting.Children.Add(precursorTextBox);
 
-                    ignore++;
+                    shownCount++;
                 }
             }
             for (int i = 0; i < resultString.Count(); i++)

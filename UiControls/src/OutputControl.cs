@@ -96,7 +96,7 @@ namespace UiControls
             {
                 try
                 {
-                    System.Windows.Input.StylusPointCollection hoge = new System.Windows.Input.StylusPointCollection(rawStylusInput.GetStylusPoints().Description);
+                    System.Windows.Input.StylusPointCollection emptyPoints = new System.Windows.Input.StylusPointCollection(rawStylusInput.GetStylusPoints().Description);
                     OnStylusDown(rawStylusInput);
                 }
                 catch (System.NullReferenceException)

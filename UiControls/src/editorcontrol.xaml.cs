@@ -879,7 +879,7 @@ namespace UiControls
             this.ime.im.RequestResetPrediction();
 
             int soft = GetCharacterIndexFromPoint(pos, false);
-            int pos2 = GetCharacterIndexFromPoint(pos);
+            int charIndex = GetCharacterIndexFromPoint(pos);
             int startPos = GetSelectionStartIndex();
             int endPos = GetSelectionEndIndex();
 
@@ -890,24 +890,24 @@ namespace UiControls
                     okFlag = true;
                     if (editData[0].status == EditStatus.EDITING)
                     {
-                        if (pos2 < startPos || endPos <= pos2)
+                        if (charIndex < startPos || endPos <= charIndex)
                         {
                             okFlag = false;
                         }
                     }
                     if (okFlag == true)
                     {
-                        if (pos2 != startPos)
+                        if (charIndex != startPos)
                         {
                             // Undo mode resets only when the press lands somewhere other than the
                             // current start.
                             this.ime.im.InitUndoMode();
                         }
-                        this.RequestSetCursor(pos2);
+                        this.RequestSetCursor(charIndex);
 
                         this.eventStatus.status = EventStatus.Status.CURSOR_MOVE;
                         this.eventStatus.target = EventStatus.Cursor.SELECT;
-                        this.eventStatus.saveIndex = pos2;
+                        this.eventStatus.saveIndex = charIndex;
 
                         // スクロール量算出指標
                         scrollPosition = pos;
@@ -961,7 +961,7 @@ namespace UiControls
             this.prePos = pos;
 
             int soft = GetCharacterIndexFromPoint(pos, false);
-            int pos2 = GetCharacterIndexFromPoint(pos);
+            int charIndex = GetCharacterIndexFromPoint(pos);
             double moveY;
 
             switch (this.eventStatus.status)
@@ -969,7 +969,7 @@ namespace UiControls
                 case EventStatus.Status.NONE:
                     break;
                 case EventStatus.Status.CURSOR_MOVE:
-                    if (pos2 == this.eventStatus.saveIndex)
+                    if (charIndex == this.eventStatus.saveIndex)
                     {
                         // カーソル移動が０
                     }
@@ -1057,7 +1057,7 @@ namespace UiControls
             }
 
             int soft = GetCharacterIndexFromPoint(pos, false);
-            int pos2 = GetCharacterIndexFromPoint(pos);
+            int charIndex = GetCharacterIndexFromPoint(pos);
             int startPos = GetSelectionStartIndex();
             int endPos = GetSelectionEndIndex();
 
@@ -1069,7 +1069,7 @@ namespace UiControls
                     switch (this.eventStatus.target)
                     {
                         case EventStatus.Cursor.SELECT:
-                            this.RequestSetCursor(pos2);    // 選択エリアとして扱う
+                            this.RequestSetCursor(charIndex);    // 選択エリアとして扱う
                             this.RequestScrollToCursor();
                             break;
                         case EventStatus.Cursor.START:
@@ -1493,25 +1493,25 @@ namespace UiControls
         /// </summary>
         public void SetSelectIndexFromPoint(Point point, bool changeStartPosition = true)
         {
-            int pos2 = GetCharacterIndexFromPoint(point);
+            int charIndex = GetCharacterIndexFromPoint(point);
 
             if (changeStartPosition == true)
             {
                 int endIndex = this.GetSelectionEndIndex();
                 // 逆転していないならば、選択開始位置を変更する
-                if (pos2 < endIndex)
+                if (charIndex < endIndex)
                 {
-                    editor.Select(pos2, endIndex - pos2);
+                    editor.Select(charIndex, endIndex - charIndex);
                 }
             }
             else
             {
                 int startIndex = this.GetSelectionStartIndex();
                 // 逆転していないならば、選択終了位置を変更する
-                if (startIndex < pos2)
+                if (startIndex < charIndex)
                 {
-                    editor.Select(startIndex, pos2 - startIndex);    // 選択部分の設定
-                    editData[0].cursorIndex = pos2;
+                    editor.Select(startIndex, charIndex - startIndex);    // 選択部分の設定
+                    editData[0].cursorIndex = charIndex;
                 }
             }
         }
@@ -1529,9 +1529,9 @@ namespace UiControls
                 start = GetSelectionStartIndex();
                 end = GetSelectionEndIndex();
             }
-            int pos2 = GetCharacterIndexFromPoint(point);
-            editData[0].cursorIndex = pos2;
-            editor.CaretIndex = pos2;
+            int charIndex = GetCharacterIndexFromPoint(point);
+            editData[0].cursorIndex = charIndex;
+            editor.CaretIndex = charIndex;
             if (editData[0].status == EditStatus.EDITING)
             {
                 editor.Select(start, end - start);
@@ -2007,23 +2007,23 @@ namespace UiControls
         private void cancel_KeyboardFocus()
         {
             var hwnd = new WindowInteropHelper(PageManager.Instance.MainWindow).Handle;    // imeのウィンドウ・ハンドル
-            var hwnd2 = GetForegroundWindow();          // 現在アクティブなウィンドウのウィンドウ・ハンドル
+            var activeHwnd = GetForegroundWindow();          // 現在アクティブなウィンドウのウィンドウ・ハンドル
 
             int pi1;
-            var pid1 = GetWindowThreadProcessId(hwnd, out pi1);      // imeがいるスレッド番号を取得
+            var imeThreadId = GetWindowThreadProcessId(hwnd, out pi1);      // imeがいるスレッド番号を取得
             int pi2;
-            var pid2 = GetWindowThreadProcessId(hwnd2 , out pi2);      // アクティブなウィンドウのスレッド番号を取得
+            var activeThreadId = GetWindowThreadProcessId(activeHwnd , out pi2);      // アクティブなウィンドウのスレッド番号を取得
 
-            if (pid1 == pid2)
+            if (imeThreadId == activeThreadId)
             {
                 // imeが今アクティブなら、デスクトップにアクティブウィンドウを移す
 
-                var hwnd5 = GetDesktopWindow();             // デスクトップのウィンドウ・ハンドルを取得(アクティブウィンドウの切り替え先)
-                var pid5 = GetWindowThreadProcessId(hwnd5, out pi2);       // デスクトップのスレッド番号を取得
+                var desktopHwnd = GetDesktopWindow();             // デスクトップのウィンドウ・ハンドルを取得(アクティブウィンドウの切り替え先)
+                var desktopThreadId = GetWindowThreadProcessId(desktopHwnd, out pi2);       // デスクトップのスレッド番号を取得
 
-                AttachThreadInput((uint)pid5, (uint)pid2, true);           // アクティブウィンドウのスレッドの入力状態をデスクトップにアタッチします
-                DeviceControls.WinAPI.SetForegroundWindow(hwnd5);          // デスクトップのスレッドをアクティブウィンドウにしてます
-                AttachThreadInput((uint)pid5, (uint)pid2, false);          // アクティブウィンドウのスレッドの入力状態をデスクトップからデタッチします
+                AttachThreadInput((uint)desktopThreadId, (uint)activeThreadId, true);           // アクティブウィンドウのスレッドの入力状態をデスクトップにアタッチします
+                DeviceControls.WinAPI.SetForegroundWindow(desktopHwnd);          // デスクトップのスレッドをアクティブウィンドウにしてます
+                AttachThreadInput((uint)desktopThreadId, (uint)activeThreadId, false);          // アクティブウィンドウのスレッドの入力状態をデスクトップからデタッチします
             }
         }
     }
