@@ -642,8 +642,7 @@ namespace UiControls
             if (button.Name.Equals(S3Button.Name))
             {
                 // Pressing S3 acts as a KEY flick to the right.
-                FlickControl.FLICK_TYPE ft = FlickControl.FLICK_TYPE.KEY;
-                ime.flickControl.SystemFlickMouseUpSub(ft, FlickControl.DIRECTION.RIGHT);
+                ime.flickControl.SystemFlickMouseUpSub(FlickControl.FLICK_TYPE.KEY, FlickControl.DIRECTION.RIGHT);
                 shiftMode = SHIFT_MODE.NORMAL;
                 SetCharType(ime.im.charType, shiftMode);
             }

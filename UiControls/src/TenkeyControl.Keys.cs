@@ -651,9 +651,9 @@ namespace UiControls{
                                  ime.im.charType == VmControls.CharacterType.ZEN_EI ||
                                  ime.im.charType == VmControls.CharacterType.HAN_EI)) {
                                 string result = "";
-                                string text2 = "";
-                                string text3 = "";
-                                string text4 = "";
+                                string koText = "";
+                                string dakuonText = "";
+                                string handakuonText = "";
                                 List<string> list = new List<string>();
                                 foreach (string current in this.directCandList) {
                                     list.Add(current);
@@ -665,35 +665,35 @@ namespace UiControls{
                                 if (ime.im.charType == VmControls.CharacterType.HAN_KATA) {
                                     list.Clear();
                                     foreach (string str in this.directCandList) {
-                                        InputManager.CONV_ROMA cONV_ROMA = ime.im.ConvertRoma((short)2, str, str.Length);
-                                        list.Add(cONV_ROMA.result);
+                                        InputManager.CONV_ROMA conv = ime.im.ConvertRoma((short)2, str, str.Length);
+                                        list.Add(conv.result);
                                     }
                                 }
                                 // Finds the seionDict row that holds the focused candidate.
                                 // Element 0 of that row is the plain form. The meaning of elements
                                 // 1 and 2 depends on the henkanDict kind: small, voiced or
                                 // semi-voiced. If several rows match, the last one found wins.
-                                foreach (KeyValuePair<string, IEnumerable<string>> current2 in this.seionDict) {
-                                    List<string> list2 = current2.Value as List<string>;
-                                    if (!list2.Contains(list.ElementAt(this.currentDictIndex))) {
+                                foreach (KeyValuePair<string, IEnumerable<string>> pair in this.seionDict) {
+                                    List<string> seionForms = pair.Value as List<string>;
+                                    if (!seionForms.Contains(list.ElementAt(this.currentDictIndex))) {
                                         continue;
                                     }
-                                    TenkeyControl.SeionDakuonType seionDakuonType = this.henkanDict[current2.Key];
-                                    result = list2.ElementAt(0);
+                                    TenkeyControl.SeionDakuonType seionDakuonType = this.henkanDict[pair.Key];
+                                    result = seionForms.ElementAt(0);
                                     switch (seionDakuonType) {
                                         case TenkeyControl.SeionDakuonType.ONLY_KO:
-                                            text2 = list2.ElementAt(1);
+                                            koText = seionForms.ElementAt(1);
                                             break;
                                         case TenkeyControl.SeionDakuonType.ONLY_DAKUON:
-                                            text3 = list2.ElementAt(1);
+                                            dakuonText = seionForms.ElementAt(1);
                                             break;
                                         case TenkeyControl.SeionDakuonType.KO_AND_DAKUON:
-                                            text2 = list2.ElementAt(1);
-                                            text3 = list2.ElementAt(2);
+                                            koText = seionForms.ElementAt(1);
+                                            dakuonText = seionForms.ElementAt(2);
                                             break;
                                         case TenkeyControl.SeionDakuonType.DAKUON_HANDAKUON:
-                                            text3 = list2.ElementAt(1);
-                                            text4 = list2.ElementAt(2);
+                                            dakuonText = seionForms.ElementAt(1);
+                                            handakuonText = seionForms.ElementAt(2);
                                             break;
                                     }
                                 }
@@ -704,13 +704,13 @@ namespace UiControls{
                                     // loop: when none of the forms resolved from seionDict is in
                                     // the candidate list, the focus does not move and only
                                     // currentDirectDictType changes.
-                                    if (list.ElementAt(this.currentDictIndex).Equals(text2)) {
+                                    if (list.ElementAt(this.currentDictIndex).Equals(koText)) {
                                         this.currentDirectDictType = TenkeyControl.DirectT10ChangeType.DAISYO;
                                     } else {
-                                        if (list.ElementAt(this.currentDictIndex).Equals(text3)) {
+                                        if (list.ElementAt(this.currentDictIndex).Equals(dakuonText)) {
                                             this.currentDirectDictType = TenkeyControl.DirectT10ChangeType.DAKUON;
                                         } else {
-                                            if (list.ElementAt(this.currentDictIndex).Equals(text4)) {
+                                            if (list.ElementAt(this.currentDictIndex).Equals(handakuonText)) {
                                                 this.currentDirectDictType = TenkeyControl.DirectT10ChangeType.HANDAKUON;
                                             }
                                         }
@@ -737,9 +737,9 @@ namespace UiControls{
                                 // is empty is skipped with a further += 1.
                                 this.currentDirectDictType += 1;
                                 if (this.currentDirectDictType == TenkeyControl.DirectT10ChangeType.DAISYO) {
-                                    if (text2.Length != 0) {
+                                    if (koText.Length != 0) {
                                         for (int j = 0; j < list.Count; j++) {
-                                            if (text2.Equals(list.ElementAt(j))) {
+                                            if (koText.Equals(list.ElementAt(j))) {
                                                 this.currentDictIndex = j;
                                                 ime.candControl.SetFocus(this.currentDictIndex);
                                                 this.SetTimerForHighlight();
@@ -751,9 +751,9 @@ namespace UiControls{
                                     }
                                 }
                                 if (this.currentDirectDictType == TenkeyControl.DirectT10ChangeType.DAKUON) {
-                                    if (text3.Length != 0) {
+                                    if (dakuonText.Length != 0) {
                                         for (int k = 0; k < list.Count; k++) {
-                                            if (text3.Equals(list.ElementAt(k))) {
+                                            if (dakuonText.Equals(list.ElementAt(k))) {
                                                 this.currentDictIndex = k;
                                                 ime.candControl.SetFocus(this.currentDictIndex);
                                                 this.SetTimerForHighlight();
@@ -764,9 +764,9 @@ namespace UiControls{
                                         this.currentDirectDictType += 1;
                                     }
                                 }
-                                if (text4.Length != 0) {
+                                if (handakuonText.Length != 0) {
                                     for (int l = 0; l < list.Count; l++) {
-                                        if (text4.Equals(list.ElementAt(l))) {
+                                        if (handakuonText.Equals(list.ElementAt(l))) {
                                             this.currentDictIndex = l;
                                             ime.candControl.SetFocus(this.currentDictIndex);
                                             this.SetTimerForHighlight();
@@ -964,9 +964,6 @@ namespace UiControls{
  	/// </summary>
         private void Flick_MouseMoveSub(Button button, double parentX, double parentY)
         {
-            double mouseX = parentX;
-            double mouseY = parentY;
-
             // ydN jxe bJ iԉ
             // ͂ɂ悤đ̉ϓĂ͕ύX܂H
             double buttonWidth = button.ActualWidth;
@@ -976,7 +973,7 @@ namespace UiControls{
             // direction value is used as an index into that same list, so it must stay below its
             // Count.
             int uiDivNum = ((this.flickDict[button.Name] as List<String>)).Count();
-            FlickControl.DIRECTION flickDirection = FlickControl.GetFlickDirection(mouseX, mouseY, buttonWidth, buttonHeight, uiDivNum);
+            FlickControl.DIRECTION flickDirection = FlickControl.GetFlickDirection(parentX, parentY, buttonWidth, buttonHeight, uiDivNum);
 
             List<String> candidateList = this.flickDict[button.Name] as List<String>;
             string sampleString = candidateList[((int)flickDirection)];
