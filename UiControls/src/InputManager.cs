@@ -647,14 +647,14 @@ namespace UiControls {
                     // Consecutive spaces are counted. Prediction is cleared after one space, or
                     // after two in HAN_EI. For example, in HAN_EI the first space keeps the
                     // candidates and the second clears them.
-                    int replaceLength = 1;
+                    int resetSpaceCount = 1;
                     if (ime.im.charType == CharacterType.HAN_EI) {
-                        replaceLength = 2;
+                        resetSpaceCount = 2;
                     }
 
                     this.prePredictionCount++;
                     NotifyChange();
-                    if (this.prePredictionCount >= replaceLength) {
+                    if (this.prePredictionCount >= resetSpaceCount) {
                         RequestResetPrediction();
                         ime.candControl.ClearView();
                     }
@@ -1390,7 +1390,7 @@ namespace UiControls {
             if (VmControls.ImeAssistViewModel.Instance.ConnectionPrediction != VmControls.SetStatus.On &&
                 selectedStr.Length == 0) {
                 ime.candControl.ClearView();
-                ime.candControl.UpdateView(null, true);  // 文字選択ナビも消す #6134 #5875
+                ime.candControl.UpdateView(null, true);  // 文字選択ナビも消す
             }
             else {
                 switch (this.spaceType) {
@@ -1440,7 +1440,7 @@ namespace UiControls {
                 ime.qwertyInputControl.Reset();
                 ime.editorControl.Reset();
                 ime.markControl.Reset();
-                ime.char_selection_area.ActivateSelectionArea(false); // 文字選択ナビを隠す #5284 #6048
+                ime.char_selection_area.ActivateSelectionArea(false); // 文字選択ナビを隠す
                 ime.im.spaceType = SpaceType.SP;
             }
 
