@@ -101,7 +101,7 @@ namespace SN1Assistant
             {
                 // Forwarding happens only for a hidden start after storing was switched off, and
                 // only once the main window exists and no splash is showing.
-                if (ArgType == 1)
+                if (ArgType == ARG_TYPE_HIDDEN)
                 {
                     if (!IsSplashShowed)
                     {

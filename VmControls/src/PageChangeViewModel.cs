@@ -111,7 +111,7 @@ namespace VmControls
 				// Compared by reference. Assigning the same control again raises nothing.
 				if (_subPageControl != value)
 				{
-					_subPageControl = (ContentControl)value;
+					_subPageControl = value;
 					OnPropertyChanged("SubPageControl");
 				}
 			}

@@ -23,10 +23,8 @@ namespace VmControls
         /// </summary>
         public ShortcutkeyInputData Clone()
         {
-            object obj = this.MemberwiseClone();
-
             // The cast cannot fail because MemberwiseClone returns the same runtime type as this.
-            return obj as ShortcutkeyInputData;
+            return this.MemberwiseClone() as ShortcutkeyInputData;
         }
 
     }
