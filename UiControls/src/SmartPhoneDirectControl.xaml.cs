@@ -31,7 +31,7 @@ namespace UiControls
         /// 【残量設定の最低値】
         /// 　瞬間的にプリントドライブを使う機能が存在するので100MB
         /// </summary>
-        private static readonly long MAX_FREESPACE = 104857600;
+        private static readonly long MIN_FREESPACE = 104857600;
 
         /// <summary>
         /// 各処理モードで動作しているか判定
@@ -1488,7 +1488,7 @@ namespace UiControls
                     DeviceControls.PhotoImportManager.PrintDebugMessage("mHttpClientRetryWorker_DoWork(): Cドライブの空き容量(Byte) = " + pFreeSpace);
 
                     // プリントドライブ残量が100MB未満の場合
-                    if (pFreeSpace < MAX_FREESPACE)
+                    if (pFreeSpace < MIN_FREESPACE)
                     {
                         // ローディング画面を削除
                         this.Dispatcher.BeginInvoke(new Action(() =>

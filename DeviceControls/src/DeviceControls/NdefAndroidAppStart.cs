@@ -128,11 +128,11 @@ namespace DeviceControls
             {
                 // The long form writes the length as 4 bytes, big-endian. For example, 300 is
                 // written as 00 00 01 2C.
-                uint payload = (uint)rec.Payload.Length;
-                _msRaw.WriteByte((byte)(payload >> 24));
-                _msRaw.WriteByte((byte)(payload >> 16));
-                _msRaw.WriteByte((byte)(payload >> 8));
-                _msRaw.WriteByte((byte)(payload & 0xFF));
+                uint payloadLength = (uint)rec.Payload.Length;
+                _msRaw.WriteByte((byte)(payloadLength >> 24));
+                _msRaw.WriteByte((byte)(payloadLength >> 16));
+                _msRaw.WriteByte((byte)(payloadLength >> 8));
+                _msRaw.WriteByte((byte)(payloadLength & 0xFF));
             }
 
             // The Id length byte is written only when the IL flag is set. Field order must stay:

@@ -415,7 +415,7 @@ namespace DeviceControls
             BackgroundWorker bw = sender as BackgroundWorker;
             WebClientAddTimeout webclient = null;
 
-            bool continueIfElse = true;
+            bool continueImport = true;
             // Reset on each run, so a cancel request is sent to the phone unless this run receives
             // "finish".
             isFinishByWindows = true;
@@ -451,14 +451,14 @@ namespace DeviceControls
                     // Zero here also stops the retry loop, which repeats only while
                     // RequestRetryCount is non-zero.
                     RequestRetryCount = 0;
-                    continueIfElse = false;
+                    continueImport = false;
                     break;
                 }
 
                 Thread.Sleep(1000);
                 if (bw.CancellationPending)
                 {
-                    continueIfElse = false;
+                    continueImport = false;
                     break;
                 }
             }
@@ -466,7 +466,7 @@ namespace DeviceControls
             // A single run keeps asking for the list. After each batch of files, and after a
             // "timeout" or "default" reply, it asks again. It ends on "finish", on an error, or on
             // cancellation.
-            while (continueIfElse && !bw.CancellationPending)
+            while (continueImport && !bw.CancellationPending)
             {
                 /* URIリストの取得 */
                 String[] urilistArray = null;
@@ -485,7 +485,7 @@ namespace DeviceControls
                 {
                     if (bw.CancellationPending)
                     {
-                        continueIfElse = false;
+                        continueImport = false;
                         RequestRetryCount = 0;
                         break;
                     }
@@ -558,7 +558,7 @@ namespace DeviceControls
                             SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(10202, "Wi-Fi通信エラー"));
                             RequestRetryCount = 0;
                         }
-                        continueIfElse = false;
+                        continueImport = false;
                         break;
                     }
                     catch (ArgumentException)
@@ -578,7 +578,7 @@ namespace DeviceControls
 
                     timeCurrent = DateTime.Now;
                 }
-                if (!continueIfElse)
+                if (!continueImport)
                 {
                     break;
                 }
@@ -591,7 +591,7 @@ namespace DeviceControls
                 {
                     PrintDebugMessage("mHttpClientWorker_DoWork(): URIリストが空なので異常終了");
                     SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(20201, "予期せぬエラー"));
-                    continueIfElse = false;
+                    continueImport = false;
                     break;
                 }
                 else
@@ -618,9 +618,9 @@ namespace DeviceControls
                         {
                             for (int i = 0; i < conetnts.Count; i++)
                             {
-                                if (bw.CancellationPending || !continueIfElse)
+                                if (bw.CancellationPending || !continueImport)
                                 {
-                                    continueIfElse = false;
+                                    continueImport = false;
                                     break;
                                 }
 
@@ -694,7 +694,7 @@ namespace DeviceControls
                                                 PrintDebugMessage("mHttpClientWorker_DoWork(): フォルダ作成時例外で終了[Otherフォルダ]");
                                                 break;
                                         }
-                                        continueIfElse = false;
+                                        continueImport = false;
                                         break;
                                     }
 
@@ -761,7 +761,7 @@ namespace DeviceControls
                                                 }
 
                                                 SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(10203, "Wi-Fi通信エラー"));
-                                                continueIfElse = false;
+                                                continueImport = false;
                                                 break;
                                             }
                                             disconnectCheckCount++;
@@ -804,7 +804,7 @@ namespace DeviceControls
                             }
                             PrintDebugMessage("mHttpClientWorker_DoWork(): ファイル取得中の通信エラー ErrorStatus=" + ex.Status);
                             SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(10203, "Wi-Fi通信エラー"));
-                            continueIfElse = false;
+                            continueImport = false;
                             break;
                         }
                         finally
@@ -823,7 +823,7 @@ namespace DeviceControls
                         // メインスレッド syncContextで呼び出し → 「写真の取込」の終了ウィンドウを表示して、終了した旨のログを表示する。
                         isFinishByWindows = false;
                         SmartphoneDirect.SD_OnRaisePhotoImportEndEvent(new PhotoImportEndEventArgs("「写真の取込」を終了します。"));
-                        continueIfElse = false;
+                        continueImport = false;
                         break;
                     }
                     else if ("timeout".Equals(firstLine))
@@ -841,7 +841,7 @@ namespace DeviceControls
                     {   // それ以外
                         PrintDebugMessage("mHttpClientWorker_DoWork(): URIリスト = UnKnown...");
                         SmartphoneDirect.SD_OnRaisePhotoImportRecieveErrorEvent(new PhotoImportRecieveErrorEventArgs(20202, "予期せぬエラー"));
-                        continueIfElse = false;
+                        continueImport = false;
                         break;
                     }
                 }

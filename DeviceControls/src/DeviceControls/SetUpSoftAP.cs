@@ -584,11 +584,11 @@ namespace DeviceControls
 
             // NFC String To Hex Binary
             IBuffer generateBuffer = CryptographicBuffer.ConvertStringToBinary(NFCString, BinaryStringEncoding.Utf8);
-            byte[] Order = new byte[generateBuffer.Length];
-            generateBuffer.CopyTo(Order);
+            byte[] nfcBytes = new byte[generateBuffer.Length];
+            generateBuffer.CopyTo(nfcBytes);
 
             // Extract From XML
-            MemoryStream mem = new MemoryStream(Order, true);
+            MemoryStream mem = new MemoryStream(nfcBytes, true);
             XmlSerializer serializer = new XmlSerializer(typeof(SoftAPRecord));
             XmlReaderSettings settings = new XmlReaderSettings();
             // A DOCTYPE makes the reader throw, and no external resources are resolved.
