@@ -129,7 +129,6 @@ namespace UiControls
                         if (Interlocked.CompareExchange(ref preOutCtrl.Isusing, 1, 0) == 0)
                         {
                             outCtrl = preOutCtrl;
-                            Interlocked.Exchange(ref outCtrl.Isusing, 1);
                             this.outrendererDict[StylusDeviceId] = preOutCtrl;
                             break;
                         }
