@@ -798,6 +798,10 @@ namespace DeviceControls
                 // request.
                 if(!mSleepStopExec){
                     mSleepStopExec = true;
+                    // Reset here, before the worker starts, so a stop request left from an earlier
+                    // session does not end this one, and an end that comes before the worker runs
+                    // is not lost.
+                    mSleepStopReq = false;
 
                     mSleepStopWorker = new System.ComponentModel.BackgroundWorker();
 
@@ -830,8 +834,8 @@ namespace DeviceControls
                 mSleepStopReq = true;
                 System.Threading.Thread.Sleep(100);
                 // Cleared without waiting for the worker to finish; a StartStopStandby right after
-                // can start a second worker whose reset of mSleepStopReq also keeps the first one
-                // running.
+                // resets mSleepStopReq, so a worker that has not seen the flag by then runs on
+                // until the next end.
                 mSleepStopExec = false;
             }
             catch
@@ -847,9 +851,6 @@ namespace DeviceControls
         {
             try
             {
-                // Reset first so a stop request left from an earlier session does not end this one
-                // at once.
-                mSleepStopReq = false;
                 if (SetThreadExecutionState(ExecutionState.SystemRequired | ExecutionState.DisplayRequired | ExecutionState.Continuous) == 0)
                 {
                     throw new Exception("SetThreadExecutionState Failed...");
