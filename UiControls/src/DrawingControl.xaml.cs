@@ -621,7 +621,7 @@ namespace UiControls {
                 y1 = _previousContactPt.Y;        //按下时刻y坐标 
                 //))) 
 
-                if (x1 < BASE_X || y1 < BASE_Y || x1 > (BASE_X_SIZE * BASE_ROW_NUM) || y1 > (BASE_Y_SIZE * BASE_LINE_NUM)) {
+                if (x1 < BASE_X || y1 < BASE_Y || x1 >= (BASE_X_SIZE * BASE_ROW_NUM) || y1 >= (BASE_Y_SIZE * BASE_LINE_NUM)) {
                     curIndex = -1;
                 } else {
                     int x_Num = (int)(x1 - BASE_X) / BASE_X_SIZE;        //x方向 
@@ -1046,7 +1046,7 @@ namespace UiControls {
             }
 
             //当前获取到的字符结果比识别时纪录的字符数还少的话，放弃
-            if (mResult.Length != charNum)
+            if (mResult == null || mResult.Length != charNum)
             {
                 if (string.Concat(resultString2).Length == charNum)
                 {
