@@ -391,7 +391,8 @@ namespace Sn1Settings
                 if (s == "") continue;
 
                 // The first pattern needs a colon followed by one token. The second pattern
-                // catches continuation lines, which carry only an address.
+                // catches continuation lines, which carry only an address; a label line whose
+                // value has more than one word, such as the suffix registration, matches neither.
                 Match m = Regex.Match(s, @"^\s+(.*):\s+(\S+)$");
                 if (m.Success && 3 == m.Groups.Count)
                 {
@@ -400,7 +401,7 @@ namespace Sn1Settings
                 }
                 else
                 {
-                    m = Regex.Match(s, @"^\s+(\S.*)$");
+                    m = Regex.Match(s, @"^\s+(\S+)$");
                     if (!m.Success || 2 != m.Groups.Count)
                     {
                         continue;
@@ -470,7 +471,7 @@ namespace Sn1Settings
 
         /// <summary>
         /// Sets the first server with "set", which replaces the list, then appends the second at
-        /// index 2. A null secondary is accepted by the check above.
+        /// index 2 when one is given. A null secondary is accepted by the check above.
         /// </summary>
         private int SetIPv4DnsStatic(string interfaceName, string primary, string secondary)
         {
@@ -486,7 +487,7 @@ namespace Sn1Settings
             // This short pause comes between replacing the list and appending the second server.
             System.Threading.Thread.Sleep(100);
 
-            int result2 = CommandUtils.ExecuteCommandAsSystemUser("netsh",
+            int result2 = string.IsNullOrEmpty(secondary) ? 0 : CommandUtils.ExecuteCommandAsSystemUser("netsh",
                 "interface ipv4 add dnsservers name=\"" + interfaceName +
                 "\" address=" + secondary + " index=2 validate=no");
 
@@ -827,7 +828,7 @@ namespace Sn1Settings
                 }
                 else
                 {
-                    m = Regex.Match(s, @"^\s+(\S.*)$");
+                    m = Regex.Match(s, @"^\s+(\S+)$");
                     if (!m.Success || 2 != m.Groups.Count)
                     {
                         continue;
@@ -950,7 +951,7 @@ namespace Sn1Settings
 
             System.Threading.Thread.Sleep(100);
 
-            int result2 = CommandUtils.ExecuteCommandAsSystemUser("netsh",
+            int result2 = string.IsNullOrEmpty(secondary) ? 0 : CommandUtils.ExecuteCommandAsSystemUser("netsh",
                 "interface ipv6 add dnsservers name=\"" + interfaceName +
                 "\" address=" + secondary + " index=2 validate=no");
 
