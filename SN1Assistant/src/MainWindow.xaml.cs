@@ -525,7 +525,7 @@ namespace SN1Assistant
                 }
 
                 // The size watcher is stopped here. It is restarted by the show path, through
-                // RunShowAnimation or the layout control.
+                // RunShowAnimation or the layout control, or before the early return below.
                 PageManager.Instance.sizeObserverTimer.Stop();
 
                 var isRestartScene = false;
@@ -534,6 +534,7 @@ namespace SN1Assistant
                     SetForegroundWindow();
                     if (this.IsVisible)
                     {
+                        PageManager.Instance.sizeObserverTimer.Start();
                         return IntPtr.Zero;
                     }
                     else
